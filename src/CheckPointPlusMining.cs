@@ -1,0 +1,84 @@
+using UnityEngine;
+
+public class CheckPointPlusMining : MonoBehaviour {
+
+private const float speed = 90;
+
+    Vector3 startScale;
+
+    public GameObject sand;
+    public GameObject carSand;
+	
+	public Compass compass;
+	
+    public GameObject car;
+	public GameObject tube;
+	
+    public float distance = 0;
+
+    private float delay = 0;
+    public float delayTarget = 20f;
+
+    // Use this for initialization
+    void Start () {
+
+        // Copies the full scale once so each step can shrink from the original, not from the last
+        // result.
+        startScale = new Vector3(sand.transform.localScale.x, sand.transform.localScale.y, sand.transform.localScale.z);
+
+	}
+	
+	// Update is called once per frame
+	void FixedUpdate () {
+
+        tube.transform.Rotate(0, speed * Time.deltaTime,0);
+
+        if (!car)
+            return;
+
+        if (LevelCore.PAUSE)
+            return;
+
+		distance =  Vector3.Distance(transform.position,car.transform.position);
+		
+		// Leaving the radius only hides the bar; delay is kept, so the digging progress carries
+		// over.
+		if(distance < 3)
+		{
+			delay++;
+			if(delay > delayTarget)
+			{
+				compass.SetNextWeyPoint();
+				
+				Destroy(gameObject);
+				Destroy(this);
+				
+				HUD_CheckPointBar.Hide();
+					
+			}else{
+
+                // Share of sand left: with delay 10 of 20, val is 0.5.
+                float val = 1 - (delay / delayTarget);
+
+                // Floor of 0.05 keeps the pile from scaling down to zero.
+                if(val < 0.05f)
+                    val = 0.05f;
+
+                sand.transform.localScale = new Vector3(startScale.x * val, startScale.y * val, startScale.z * val);
+
+
+                // The car's load rises as the pile shrinks: val 0.5 puts it at y 3.7, val 0.05 at
+                // 4.15.
+                carSand.transform.localPosition = new Vector3(0, 4.2f - 1 * val, -1.99f);
+
+
+				// Bar runs from 0 toward 1 as delay approaches delayTarget.
+				HUD_CheckPointBar.SetValue(delay / delayTarget);
+				HUD_CheckPointBar.Show();
+			}
+			
+		}else{
+			HUD_CheckPointBar.Hide();
+		}
+	}
+}

@@ -1,0 +1,191 @@
+using UnityEngine;
+
+public class Conveyor : MonoBehaviour
+{
+
+	public GameObject truckFrontCheckPoint;
+	public GameObject truckBackCheckPoint;
+	public GameObject frontCheckPoint;
+	public GameObject backCheckPoint;
+
+	private int delay;
+	private float speed;
+	public int delayTarget = 20;
+	public bool test;
+
+	public bool isActive;
+
+	public Car truck;
+
+	public GameObject truckTop;
+
+	public GameObject cargoPrefab; 
+	private GameObject[] cargoObjects=new GameObject[5];
+	private int count = 3;
+
+	private HUD_Dump hud;
+	
+	private static Conveyor INSTANCE;
+	
+	// Use this for initialization
+	void Start ()
+	{
+		INSTANCE = this;
+		hud = gameObject.GetComponent<HUD_Dump>();
+		hud.visible = false;
+		truckTop = GameObject.Find("Truck/Truck/truck_top");
+		 
+		
+		CreateCargo();
+		 
+		if(isActive){
+			ResetCargo();
+		}
+	}
+
+	// Update is called once per frame
+	void Update ()
+	{
+		
+	}
+
+	void CreateCargo()
+	{
+		
+		for (int i = 0; i < count; i++)
+		{
+			GameObject obj = Instantiate(cargoPrefab) as GameObject;
+			obj.name = "Cargo";
+			obj.transform.parent = transform.parent;
+			obj.transform.localPosition = new Vector3(i*2f,3.25f,0.0f);
+			obj.transform.parent = null;
+			obj.AddComponent<Cargo>();
+			cargoObjects[i] = (obj);
+
+		}
+	}
+
+	void FixedUpdate ()
+	{
+		
+		if(isActive)
+			return;
+		
+		if(!truckFrontCheckPoint  ||  !truckBackCheckPoint    || !frontCheckPoint    || !backCheckPoint  )
+			return;
+		
+		
+		float dfront = Vector3.Distance(truckFrontCheckPoint.transform.position,frontCheckPoint.transform.position);
+		float dback  =  Vector3.Distance(truckBackCheckPoint.transform.position,backCheckPoint.transform.position);
+
+		test = false;
+		speed = 0;
+		
+		if(dfront<0.8f && dback<0.8f){
+			delay++;
+			if(delay<delayTarget)
+				return;
+			
+			test =true;
+			
+			speed = 200;
+
+			RunCargo();
+			isActive = true;
+
+			truck.BlockCar();
+			LevelCore.ActiveConveyorCamera();
+
+		}
+		else{
+			delay=0;
+		}
+	}
+
+	void OnCollisionStay(Collision collision) {
+		if (collision.gameObject.name != "Cargo") {
+			return;
+		}
+		
+		float s = speed * Time.deltaTime;
+		Rigidbody r = collision.gameObject.rigidbody;
+		r.velocity = s * transform.forward;
+		
+	}
+
+	void RunCargo()
+	{
+		for (int i = 0; i < count; i++)
+		{
+			GameObject obj  = cargoObjects[i];
+			float s = speed * Time.deltaTime;
+			Rigidbody r = obj.rigidbody;
+			r.velocity = s * transform.forward;
+		}
+	}
+	
+	private int detectCount;
+	public void CargoDetect()
+	{
+		detectCount++;
+		if(detectCount==count){
+			hud.visible = true;
+			
+			truck.UnlockCar();
+			LevelCore.ActiveTruckCamera();
+
+		}
+	}
+
+
+	// static method for other objects
+	public static void Reset()
+	{
+		if(INSTANCE)
+		{
+			if(!INSTANCE.isActive)
+				return;
+			
+			INSTANCE.ResetCargo();
+			
+		}
+	}
+	
+	public void ResetCargo()
+	{
+		
+		GameObject object1 = cargoObjects[0];
+		
+		object1.rigidbody.velocity 		 = Vector3.zero;
+		object1.rigidbody.angularVelocity= Vector3.zero;
+		object1.transform.parent 		 = truckTop.transform.parent;
+		object1.transform.localPosition  = new Vector3(-0.283478f, 0.4395876f, -0.01264419f);
+		object1.transform.localEulerAngles = new Vector3(318.8863f, 147.5097f, 322.003f);
+		
+		object1.transform.parent = null;
+		
+
+		
+		object1 = cargoObjects[1];
+
+		object1.rigidbody.velocity 		 = Vector3.zero;
+		object1.rigidbody.angularVelocity= Vector3.zero;
+		object1.transform.parent 		 = truckTop.transform.parent;
+		object1.transform.localPosition  = new Vector3(0.2126064f, 0.3193999f, -0.02504677f);
+		object1.transform.localEulerAngles = new Vector3(349.958f, 166.2262f, 116.7246f);
+		
+		object1.transform.parent = null;
+		
+		
+		object1 = cargoObjects[2];
+
+		object1.rigidbody.velocity 		 = Vector3.zero;
+		object1.rigidbody.angularVelocity= Vector3.zero;
+		object1.transform.parent 		 = truckTop.transform.parent;
+		object1.transform.localPosition  = new Vector3(0.08277943f, 0.42336673f, -0.4989455f);
+		object1.transform.localEulerAngles = new Vector3(283.9005f, 142.9592f, 173.0439f);
+		
+		object1.transform.parent = null;
+
+	}
+}

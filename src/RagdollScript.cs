@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class RagdollScript : MonoBehaviour
+{
+	private void SetKinematic(bool newValue)
+	{
+		Rigidbody[] componentsInChildren = GetComponentsInChildren<Rigidbody>();
+		foreach (Rigidbody rigidbody in componentsInChildren)
+		{
+			rigidbody.isKinematic = newValue;
+		}
+	}
+
+	private void Start()
+	{
+		// Stays kinematic, posed by the Animator, until Space hands the bones to physics.
+		SetKinematic(true);
+	}
+
+	private void Update()
+	{
+		if (Input.GetKeyDown(KeyCode.Space))
+		{
+			SetKinematic(false);
+			GetComponent<Animator>().enabled = false;
+		}
+	}
+}
