@@ -210,7 +210,7 @@ public class LevelCore : LevelSettings {
  		if(GameSettings.LANDMINE_EXPLODE && GameSettings.MEDICAL_CAR) {
  			yield return new WaitForSeconds(2.0f);
  			GameObject mainCarObj = GameObject.Find("Car");
-			CarController carScript = mainCarObj.GetComponent<CarController>();
+			Car carScript = mainCarObj.GetComponent<Car>();
 			carScript.Pause();
  		} else {
  			yield return new WaitForSeconds(1.5f);
@@ -269,7 +269,7 @@ public class LevelCore : LevelSettings {
 			
 		} else {
 			GameObject mainCarObj = GameObject.Find("Car");
-			CarController carScript = mainCarObj.GetComponent<CarController>();
+			Car carScript = mainCarObj.GetComponent<Car>();
 			carScript.Pause();
 		}
 
@@ -280,7 +280,7 @@ public class LevelCore : LevelSettings {
 		}
 		PAUSE = false;
 		GameObject mainCarObj = GameObject.Find("Car");
-		CarController carScript = mainCarObj.GetComponent<CarController>();
+		Car carScript = mainCarObj.GetComponent<Car>();
 		carScript.Resume();
 	}
 	
