@@ -81,14 +81,12 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f, pitch = 1f;
 		public bool loop, playOnAwake = true;
-		public bool isPlaying { get; private set; }
 		public void Play()
 		{
-			isPlaying = true;
 			Engine.Log("[sound] " + (clip == null ? "-" : clip.name));
 		}
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
+		public void Stop() { }
+		public void Pause() { }
 	}
 
 	public class Animator : Behaviour

@@ -15,15 +15,13 @@ namespace UnityEngine
 		public static float time { get; private set; }
 		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 0.02f;
-		public static float realtimeSinceStartup { get; private set; }
 		/// <summary>Length of one frame in real seconds; the host may change it.</summary>
 		public static float frameLength = 0.02f;
-		internal static void Reset() { deltaTime = time = realtimeSinceStartup = 0f; timeScale = 1f; }
+		internal static void Reset() { deltaTime = time = 0f; timeScale = 1f; }
 		internal static void Advance()
 		{
 			deltaTime = frameLength * timeScale;
 			time += deltaTime;
-			realtimeSinceStartup += frameLength;
 		}
 	}
 
@@ -45,7 +43,7 @@ namespace UnityEngine
 		static readonly List<Touch> touchList = new List<Touch>();
 		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-		static bool mouseHeld, mouseDown, mouseUp;
+		static bool mouseDown, mouseUp;
 		public static Vector3 mousePosition;
 		public static Vector3 acceleration;
 		public static int touchCount { get { return touchList.Count; } }
@@ -54,7 +52,6 @@ namespace UnityEngine
 		public static float GetAxis(string axis) { float v; return axes.TryGetValue(axis, out v) ? v : 0f; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
-		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
 
 		/// <summary>Host: a finger at a point (engine coordinates, y up) in the given phase this frame.</summary>
 		public static void SetTouch(int fingerId, Vector2 position, TouchPhase phase)
@@ -64,7 +61,6 @@ namespace UnityEngine
 			mousePosition = new Vector3(position.x, position.y, 0f);
 			mouseDown |= phase == TouchPhase.Began;
 			mouseUp |= phase == TouchPhase.Ended;
-			mouseHeld = phase != TouchPhase.Ended;
 		}
 		public static void PressKey(KeyCode key) { keysDown.Add(key); }
 		public static void SetAxis(string axis, float value) { axes[axis] = value; }
@@ -74,7 +70,7 @@ namespace UnityEngine
 			for (int i = 0; i < touchList.Count; i++) { Touch t = touchList[i]; t.phase = TouchPhase.Stationary; touchList[i] = t; }
 			keysDown.Clear(); mouseDown = mouseUp = false;
 		}
-		internal static void Reset() { touchList.Clear(); keysDown.Clear(); axes.Clear(); mouseHeld = mouseDown = mouseUp = false; acceleration = Vector3.zero; }
+		internal static void Reset() { touchList.Clear(); keysDown.Clear(); axes.Clear(); mouseDown = mouseUp = false; acceleration = Vector3.zero; }
 	}
 
 	public enum ScreenOrientation { Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
@@ -134,12 +130,10 @@ namespace UnityEngine
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { string v; int i; return values.TryGetValue(key, out v) && int.TryParse(v, out i) ? i : defaultValue; }
-		public static float GetFloat(string key, float defaultValue = 0f) { string v; float f; return values.TryGetValue(key, out v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : defaultValue; }
 		public static string GetString(string key, string defaultValue = "") { string v; return values.TryGetValue(key, out v) ? v : defaultValue; }
 		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
 		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
 		public static void SetString(string key, string value) { Set(key, value.Replace("\n", " ")); }
-		public static void DeleteAll() { values.Clear(); Save(); }
 		public static void Save() { if (file != null) System.IO.File.WriteAllLines(file, values.Select(v => v.Key + "=" + v.Value)); }
 		static void Set(string key, string value) { values[key] = value; Save(); }
 	}
@@ -208,9 +202,6 @@ namespace UnityEngine
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { DrawTexture(position, image); }
 		public static void Label(Rect position, string text) { Record("label", position, text); }
 		public static bool Button(Rect position, string text) { return Press(position, text); }
-		public static bool Button(Rect position, Texture image) { return Press(position, image == null ? "-" : image.name); }
-		public static bool Button(Rect position, string text, GUIStyle style) { return Press(position, text); }
-		public static bool Button(Rect position, Texture image, GUIStyle style) { return Button(position, image); }
 
 		static bool Press(Rect position, string what)
 		{
@@ -238,14 +229,13 @@ namespace UnityEngine
 		}
 	}
 
-	public interface ILocalUser { void Authenticate(Action<bool> callback); bool authenticated { get; } }
+	public interface ILocalUser { void Authenticate(Action<bool> callback); }
 
 	/// <summary>The platform's social service: no service here, sign-in is refused.</summary>
 	public static class Social
 	{
 		class LocalUser : ILocalUser
 		{
-			public bool authenticated { get { return false; } }
 			public void Authenticate(Action<bool> callback) { Engine.Log("[social] authenticate: no service"); callback?.Invoke(false); }
 		}
 		public static ILocalUser localUser { get; } = new LocalUser();
