@@ -1,6 +1,6 @@
 /*
- * Draws a single textured button in the bottom-right corner that calls LevelCore.OpenCloseTop when
- * pressed. Nothing is drawn while visible is off or while LevelCore.IsScreenDisplay() is true. On
+ * Draws a single textured button in the bottom-right corner that hands the player over to the
+ * cargo truck of this ghost through LevelCore.ChangePlayer when pressed. Nothing is drawn while visible is off or while LevelCore.IsScreenDisplay() is true. On
  * Android, raw touches are tested against the rect, and a tracked finger id makes a held touch
  * trigger once per press. Elsewhere, an empty IMGUI button over the texture takes the click.
  */
@@ -95,6 +95,6 @@ public class HUD_Dock : MonoBehaviour
 
     private void ShowPlayer()
     {
-        LevelCore.OpenCloseTop();
+        LevelCore.ChangePlayer( gameObject );
     }
 }

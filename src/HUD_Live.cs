@@ -48,6 +48,7 @@ public class HUD_Live : MonoBehaviour
 	}
 	
 	void OnGUI () {
+		if (visible) DrawTextures();
 	}
 	
 	private void DrawTextures () {

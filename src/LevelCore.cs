@@ -103,6 +103,9 @@ public class LevelCore : LevelSettings {
 		hudClock = HUD.GetComponent("HUD_Clock") as HUD_Clock;
 		hudHealth = HUD.GetComponent("HUD_HealthBar") as HUD_HealthBar;
 		hudLive = HUD.AddComponent<HUD_Live>();
+		camType1 = hudCam.camera1.GetComponent<SmoothFollow>();
+		camType2 = hudCam.camera2.GetComponent<ZoomCam>();
+		camType3 = hudCam.camera3.GetComponent<TopCamera>();
 
 		clock = gameObject.AddComponent("LevelClock") as LevelClock;
 		clock.pause = true;
