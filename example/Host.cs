@@ -81,6 +81,14 @@ namespace Example
 			return "scene " + Application.loadedLevel + ": " + string.Join(", ", Engine.Objects.Where(g => g.transform.parent == null && g.activeSelf).Select(g => g.name));
 		}
 
+		public string Where(string obj)
+		{
+			GameObject go = Find(obj);
+			Rigidbody body = go.GetComponent<Rigidbody>();
+			return obj + " at " + go.transform.position + (go.activeInHierarchy ? "" : " (hidden)")
+				+ (body ? " speed " + body.velocity.magnitude.ToString("0.00", Inv) + (body.isKinematic ? " (held)" : "") : "");
+		}
+
 		public string Prefs() { return string.Join("\n", PlayerPrefs.All.Select(p => p.Key + " = " + p.Value)); }
 
 		public string GooglePlayState()
@@ -109,6 +117,7 @@ namespace Example
 				case "screen": return Screen_();
 				case "trigger": Trigger(a[1], a[2]); return null;
 				case "collide": Collide(a[1], a[2], F(3)); return null;
+				case "where": return Where(a[1]);
 				case "move": Find(a[1]).transform.position = new Vector3(F(2), F(3), F(4)); return null;
 				case "prefs": return Prefs();
 				case "gplay": return GooglePlayState();
