@@ -1,5 +1,5 @@
 // Engine stand-in: the built-in components that src/ uses. No renderer and no physics engine:
-// a Rigidbody only moves its object by its velocity; collisions and triggers are delivered by the host.
+// a Rigidbody only moves its object by its velocity and its wheels' torques; collisions and triggers are delivered by the host.
 using System;
 
 namespace UnityEngine
@@ -30,10 +30,15 @@ namespace UnityEngine
 			if (isKinematic) return;
 			angularVelocity += mode == ForceMode.VelocityChange || mode == ForceMode.Acceleration ? torque : torque / Mathf.Max(mass, 0.0001f);
 		}
-		/// <summary>Moves the object by its velocity; the only physics the stand-in does.</summary>
+		/// <summary>Moves the object by its velocity; its wheels push it forward, brake it and turn it. The only physics the stand-in does.</summary>
 		internal void Integrate(float dt)
 		{
 			if (isKinematic || !gameObject.activeInHierarchy) return;
+			float motor = 0f, brake = 0f, steer = 0f;
+			foreach (WheelCollider w in GetComponentsInChildren<WheelCollider>()) { motor += w.motorTorque; brake += w.brakeTorque; steer = w.steerAngle; }
+			velocity += transform.forward * (motor * 0.05f * dt);
+			if (brake > 0f) velocity *= Mathf.Clamp01(1f - brake * 0.01f * dt);
+			transform.Rotate(0f, steer * Vector3.Dot(velocity, transform.forward) * 0.1f * dt, 0f);
 			transform.position += velocity * dt;
 			if (drag > 0f) velocity *= Mathf.Clamp01(1f - drag * dt);
 		}
