@@ -86,7 +86,9 @@ namespace Example
 			GameObject go = Find(obj);
 			Rigidbody body = go.GetComponent<Rigidbody>();
 			return obj + " at " + go.transform.position + (go.activeInHierarchy ? "" : " (hidden)")
-				+ (body ? " speed " + body.velocity.magnitude.ToString("0.00", Inv) + (body.isKinematic ? " (held)" : "") : "");
+				+ (body ? " speed " + body.velocity.magnitude.ToString("0.00", Inv) + (body.isKinematic ? " (held)" : "") : "")
+				+ " turned " + go.transform.eulerAngles + (go.GetComponent<Camera>() is Camera cam ? (cam.enabled ? " camera on" : " camera off") : "")
+				+ string.Concat(go.GetComponents<Component>().Select(c => c.GetType().GetField("target")?.GetValue(c)).OfType<Transform>().Select(t => " following " + t.root.name + "/" + t.name));
 		}
 
 		public string Prefs() { return string.Join("\n", PlayerPrefs.All.Select(p => p.Key + " = " + p.Value)); }

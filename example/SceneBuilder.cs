@@ -86,8 +86,8 @@ namespace Example
 			hud.GetComponent<HUD_SettingsMenu>().visible = true; // the scene shows the menu button from the start
 			core.HUD = hud;
 
-			core.player = Player("Player", 0, 0, 0);
-			core.playerPrefab = Engine.Prefab(Player("PlayerWithCargo", 0, 0, 0));
+			core.player = Player("Player", "Car");
+			core.playerPrefab = Engine.Prefab(Player("PlayerWithCargo", "PlayerCar"));
 
 			GameObject cameras = Obj("Cameras");
 			Camera camera1 = With<Camera>(Obj("Camera1", cameras));
@@ -123,10 +123,10 @@ namespace Example
 		}
 
 		/// <summary>The player's truck: Car with its wheel colliders, the body colliders that hazards test by name, and the top on its hinge.</summary>
-		static GameObject Player(string name, float x, float y, float z)
+		static GameObject Player(string name, string carName)
 		{
-			GameObject root = Obj(name, null, x, y, z);
-			GameObject car = Obj("Car", root, x, y, z);
+			GameObject root = Obj(name);
+			GameObject car = Obj(carName, root);
 			With<Rigidbody>(car);
 			With<BoxCollider>(car);
 			GameObject top = Obj("Top", car);
@@ -142,7 +142,7 @@ namespace Example
 			With<CarSteeringWheel>(Obj("SteeringWheel", car));
 			With<CarRotate>(car);
 			With<CarDetector>(car);
-			Obj("PlayerHook", car, x, y, z - 4);
+			Obj("PlayerHook", car, 0, 0, -4);
 			return root;
 		}
 
@@ -209,13 +209,16 @@ namespace Example
 			With<HUD_Dump>(conveyorObj);
 			With<Camera>(Obj("ConveyorCamera", conveyorObj)).enabled = false;
 			conveyor.truck = core.player.GetComponentInChildren<Car>();
-			conveyor.cargoPrefab = Engine.Prefab(Obj("CargoPrefab"));
-			foreach (string name in new[] { "truckFrontCheckPoint", "truckBackCheckPoint", "frontCheckPoint", "backCheckPoint" })
-			{
-				GameObject point = Obj(name, conveyorObj);
-				With<ConveyorCheckpoint>(point).conveyor = conveyor;
-				typeof(Conveyor).GetField(name).SetValue(conveyor, point);
-			}
+			GameObject cargoPrefab = Obj("CargoPrefab"); With<Rigidbody>(cargoPrefab); With<BoxCollider>(cargoPrefab);
+			conveyor.cargoPrefab = Engine.Prefab(cargoPrefab);
+			GameObject car = conveyor.truck.gameObject;
+			conveyor.truckFrontCheckPoint = Obj("truckFrontCheckPoint", car, 0, 0, 0);
+			conveyor.truckBackCheckPoint = Obj("truckBackCheckPoint", car, 0, 0, -4);
+			conveyor.frontCheckPoint = Obj("frontCheckPoint", conveyorObj, 30, 0, 0);
+			conveyor.backCheckPoint = Obj("backCheckPoint", conveyorObj, 30, 0, -4);
+			GameObject cargoCheck = Obj("CheckPoint", car, 0, 1, -2);
+			With<BoxCollider>(cargoCheck);
+			With<ConveyorCheckpoint>(cargoCheck).conveyor = conveyor;
 			GameObject truck = Obj("Truck"); GameObject truckBody = Obj("Truck", truck); Obj("truck_top", truckBody);
 
 			With<DumpSpot>(Obj("DumpSpot", null, 60, 0, 0));

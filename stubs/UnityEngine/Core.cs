@@ -146,9 +146,23 @@ namespace UnityEngine
 		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 
+		/// <summary>Copies the object and its children; references inside the copied tree are pointed at the copies.</summary>
 		internal GameObject Clone(Transform parent)
 		{
-			GameObject copy = new GameObject(name + "(Clone)") { tag = tag, layer = layer, active = active };
+			var map = new Dictionary<Object, Object>();
+			GameObject copy = Clone(parent, map);
+			copy.name = name + "(Clone)";
+			foreach (Component c in map.Values.OfType<Component>())
+				foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+					if (f.GetValue(c) is Object o && map.TryGetValue(o, out Object mapped)) f.SetValue(c, mapped);
+			if (parent == null) Engine.AwakeAll(copy);
+			return copy;
+		}
+
+		GameObject Clone(Transform parent, Dictionary<Object, Object> map)
+		{
+			GameObject copy = new GameObject(name) { tag = tag, layer = layer, active = active };
+			map[this] = copy; map[transform] = copy.transform;
 			copy.transform.parent = parent;
 			copy.transform.position = transform.position;
 			copy.transform.rotation = transform.rotation;
@@ -159,9 +173,9 @@ namespace UnityEngine
 				cc.gameObject = copy;
 				cc.ResetRuntimeState();
 				copy.components.Add(cc);
+				map[c] = cc;
 			}
-			foreach (Transform child in transform.children.ToArray()) child.gameObject.Clone(copy.transform);
-			if (parent == null) Engine.AwakeAll(copy);
+			foreach (Transform child in transform.children.ToArray()) child.gameObject.Clone(copy.transform, map);
 			return copy;
 		}
 	}
@@ -256,7 +270,13 @@ namespace UnityEngine
 	{
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
-		public Vector3 position;
+		Vector3 worldPosition;
+		/// <summary>World position; setting it carries the children along.</summary>
+		public Vector3 position
+		{
+			get { return worldPosition; }
+			set { Vector3 delta = value - worldPosition; worldPosition = value; foreach (Transform c in children) c.position += delta; }
+		}
 		public Quaternion rotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
 
