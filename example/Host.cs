@@ -116,6 +116,7 @@ namespace Example
 				case "hold": Hold(F(1), F(2), int.Parse(a[3], Inv)); return null;
 				case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true)); Engine.Frame(); return null;
 				case "axis": Input.SetAxis(a[1], F(2)); return null;
+				case "tilt": Input.acceleration = new Vector3(F(1), 0, 0); return null;
 				case "screen": return Screen_();
 				case "trigger": Trigger(a[1], a[2]); return null;
 				case "collide": Collide(a[1], a[2], F(3)); return null;

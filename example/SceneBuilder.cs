@@ -163,8 +163,8 @@ namespace Example
 			compass.super_checkpoint_prefab = PointPrefab("SuperCheckpoint");
 			compass.medicalSuperPointId = new int[36];
 			for (int i = 0; i < compass.medicalSuperPointId.Length; i++) compass.medicalSuperPointId[i] = 2;
-			compass.medicalTentPosition = new[] { Hidden("MedicalTent", waypoints).transform };
-			compass.medicopterPosition = new[] { Hidden("MedicopterSpot", waypoints).transform };
+			compass.medicalTentPosition = new[] { Hidden("MedicalTent", compassObj).transform };
+			compass.medicopterPosition = new[] { Hidden("MedicopterSpot", compassObj).transform };
 			GameObject.Find("HUD").GetComponent<HUD_CamSwitch>().compass = compassObj;
 
 			GameObject checkpoint = Obj("CheckPoint", null, 0, 0, 100);

@@ -35,7 +35,7 @@ namespace UnityEngine
 		{
 			if (isKinematic || !gameObject.activeInHierarchy) return;
 			float motor = 0f, brake = 0f, steer = 0f;
-			foreach (WheelCollider w in GetComponentsInChildren<WheelCollider>()) { motor += w.motorTorque; brake += w.brakeTorque; steer = w.steerAngle; }
+			foreach (WheelCollider w in GetComponentsInChildren<WheelCollider>()) { motor += w.motorTorque; brake += w.brakeTorque; if (w.steerAngle != 0f) steer = w.steerAngle; }
 			velocity += transform.forward * (motor * 0.05f * dt);
 			if (brake > 0f) velocity *= Mathf.Clamp01(1f - brake * 0.01f * dt);
 			transform.Rotate(0f, steer * Vector3.Dot(velocity, transform.forward) * 0.1f * dt, 0f);
