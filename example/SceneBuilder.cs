@@ -163,8 +163,10 @@ namespace Example
 			compass.super_checkpoint_prefab = PointPrefab("SuperCheckpoint");
 			compass.medicalSuperPointId = new int[36];
 			for (int i = 0; i < compass.medicalSuperPointId.Length; i++) compass.medicalSuperPointId[i] = 2;
-			compass.medicalTentPosition = new[] { Hidden("MedicalTent", compassObj).transform };
-			compass.medicopterPosition = new[] { Hidden("MedicopterSpot", compassObj).transform };
+			Transform tent = Hidden("MedicalTent", compassObj).transform, medicopter = Hidden("MedicopterSpot", compassObj).transform;
+			compass.medicalTentPosition = new Transform[36];
+			compass.medicopterPosition = new Transform[36];
+			for (int i = 0; i < 36; i++) { compass.medicalTentPosition[i] = tent; compass.medicopterPosition[i] = medicopter; }
 			GameObject.Find("HUD").GetComponent<HUD_CamSwitch>().compass = compassObj;
 
 			GameObject checkpoint = Obj("CheckPoint", null, 0, 0, 100);
@@ -250,7 +252,7 @@ namespace Example
 			With<Live>(Obj("Live", null, -10, 0, 10));
 			With<StartPoint>(Obj("StartPoint")).car = GameObject.Find("Player");
 			GameObject lights = Obj("TractorLights"); With<MeshRenderer>(lights); With<TractorLights>(lights);
-			With<MC_AutoRotate>(Obj("AutoRotate"));
+			With<MC_AutoRotate>(Obj("AutoRotate")).rotation = new Vector3(0, 90, 0);
 			With<Medicopter>(Obj("Medicopter")).rotor = Obj("Rotor");
 			GameObject ragdoll = Obj("Ragdoll", null, -40, 0, 0);
 			StairDismount dismount = With<StairDismount>(ragdoll);
