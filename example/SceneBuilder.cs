@@ -150,14 +150,20 @@ namespace Example
 		static void Missions(GameObject car)
 		{
 			GameObject waypoints = Obj("Waypoints");
-			With<WaypointCircuit>(waypoints);
-			for (int i = 0; i < 3; i++) { GameObject p = Obj("Waypoint" + i, waypoints, 0, 0, 50 * (i + 1)); With<MeshRenderer>(p); }
 			GameObject compassObj = Obj("Compass", GameObject.Find("Cameras/Camera1"));
 			Obj("Arrow", compassObj);
 			Compass compass = With<Compass>(Obj("CompassArrow", compassObj));
 			compass.cam = GameObject.Find("Cameras/Camera1").GetComponent<Camera>();
 			compass.waypointArray = new GameObject[36];
-			for (int i = 0; i < compass.waypointArray.Length; i++) compass.waypointArray[i] = waypoints;
+			for (int r = 0; r < compass.waypointArray.Length; r++)
+			{
+				// A route of three points a level; routes 2 to 22 are longer, as the time trial joins their 85 even points.
+				GameObject route = Obj("Route" + r, waypoints);
+				With<WaypointCircuit>(route);
+				int count = r < 2 || r > 22 ? 3 : r < 22 ? 7 : 9;
+				for (int i = 0; i < count; i++) With<MeshRenderer>(Obj("Waypoint" + i, route, 0, 0, 50 * (i + 1)));
+				compass.waypointArray[r] = route;
+			}
 			compass.checkpoint_prefab = PointPrefab("Checkpoint");
 			compass.meta_prefab = PointPrefab("Finish");
 			compass.super_checkpoint_prefab = PointPrefab("SuperCheckpoint");

@@ -15,6 +15,7 @@ namespace Tests
 			Assert.True(game.Logged("[ads] ready"));
 			Assert.False(PlayerPrefsX.GetBool("FIRST_RUN", true));
 			game.Run("press HUD_StartScreen", "frames 2");
+			Assert.True(game.Logged("[sound] Audio/click"));
 			Assert.Equal(1, Application.loadedLevel);
 		}
 
@@ -79,6 +80,7 @@ namespace Tests
 			Game game = new Game().ToLevel();
 			game.Run("press HUD_CamSwitch 0");
 			Assert.Equal(2, PlayerPrefs.GetInt("CAM"));
+			Assert.True(game.Logged("[analytics] Camera 2"));
 			Assert.True(Host.Find("Cameras/Camera2").GetComponent<Camera>().enabled);
 			game.Run("press HUD_SettingsMenu", "frames 2", "press HUD_Pause 1", "frames 3");
 			Assert.True(Host.Find("Cameras/Camera2").GetComponent<Camera>().enabled);
@@ -125,13 +127,22 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TimeTrial_ClockWaitsForTheStartThenCounts()
+		public void TimeTrial_ClockWaitsForTheStartThenCountsUpOrDownInATrial()
 		{
 			Game game = new Game().ToLevel();
 			game.Run("wait 1");
 			Assert.True(game.Drawn("HUD_Clock", "0:00.00"));
 			game.Run("axis Vertical 1", "wait 1");
 			Assert.InRange(LevelClock.GetTime(), 0.9f, 1.1f);
+			GameSettings.TIME_TRIAL = true;
+			try
+			{
+				game = new Game().ToLevel();
+				game.Run("axis Vertical 1", "wait 1");
+				Assert.InRange(LevelClock.GetTime(), 28.9f, 29.1f);
+				Assert.NotNull(GameObject.Find("SuperCheckpoint(Clone)"));
+			}
+			finally { GameSettings.TIME_TRIAL = false; }
 		}
 
 		[Fact]
