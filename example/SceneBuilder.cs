@@ -2,6 +2,7 @@
 // component, and adds the scripts that the scene's jobs use, as the scene would hold them.
 // It holds no game logic.
 using System;
+using System.Linq;
 using UnityEngine;
 
 namespace Example
@@ -169,10 +170,8 @@ namespace Example
 			compass.super_checkpoint_prefab = PointPrefab("SuperCheckpoint");
 			compass.medicalSuperPointId = new int[36];
 			for (int i = 0; i < compass.medicalSuperPointId.Length; i++) compass.medicalSuperPointId[i] = 2;
-			Transform tent = Hidden("MedicalTent", compassObj).transform, medicopter = Hidden("MedicopterSpot", compassObj).transform;
-			compass.medicalTentPosition = new Transform[36];
-			compass.medicopterPosition = new Transform[36];
-			for (int i = 0; i < 36; i++) { compass.medicalTentPosition[i] = tent; compass.medicopterPosition[i] = medicopter; }
+			compass.medicalTentPosition = Enumerable.Repeat(Hidden("MedicalTent", compassObj).transform, 36).ToArray();
+			compass.medicopterPosition = Enumerable.Repeat(Hidden("MedicopterSpot", compassObj).transform, 36).ToArray();
 			GameObject.Find("HUD").GetComponent<HUD_CamSwitch>().compass = compassObj;
 
 			GameObject checkpoint = Obj("CheckPoint", null, 0, 0, 100);

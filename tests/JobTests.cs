@@ -66,10 +66,10 @@ namespace Tests
 		[Fact]
 		public void Driving_EachSteeringTypeTurnsTheCar()
 		{
-			foreach (var steer in new[] { ("2", "hold 100 650 40"), ("3", "tilt 0.3") })
+			foreach (var (button, input) in new[] { (2, "hold 100 650 40"), (3, "tilt 0.3") })
 			{
-				Game game = new Game().ToLevel(int.Parse(steer.Item1));
-				game.Run("axis Vertical 1", steer.Item2, "frames 40");
+				Game game = new Game().ToLevel(button);
+				game.Run("axis Vertical 1", input, "frames 40");
 				Assert.NotEqual(0f, Host.Find("Player/Car").transform.eulerAngles.y);
 			}
 		}

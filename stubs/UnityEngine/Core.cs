@@ -369,7 +369,7 @@ namespace UnityEngine
 		/// <summary>Forgets every object and clock; used before a fresh run.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
+			foreach (GameObject go in objects.ToArray()) Object.Destroy(go);
 			objects.Clear(); timers.Clear(); pendingScene = -1; Errors = 0;
 			Time.Reset(); Input.Reset(); GUI.Reset(); Application.loadedLevel = 0;
 		}
