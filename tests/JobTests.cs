@@ -43,12 +43,21 @@ namespace Tests
 		}
 
 		[Fact]
-		public void LevelSelect_FailedLevelsButtonShowsTheGrid()
+		public void LevelSelect_LevelsButtonShowsTheGridWithStarsAndAnOpenCellLoadsItsLevel()
 		{
 			Game game = new Game().ToLevel();
 			game.Run("collide Player/Car Detector 10", "wait 2", "press HUD_Failed 0", "frames 2");
 			Assert.Equal(3, Application.loadedLevel);
 			Assert.True(game.Drawn("HUD_LEVEL_SCREEN", "levelTexture"));
+			game = new Game().ToLevel();
+			game.Run("hold 1203 571 3", "trigger Player/Car/Mesh_001 Checkpoint(Clone)", "trigger Player/Car/Mesh_001 Finish(Clone)", "wait 3", "press HUD_EndLevel 0", "frames 2");
+			Assert.True(game.Drawn("HUD_LEVEL_SCREEN", "star3Texture"));
+			game.Run("click 415 260", "frames 2");
+			Assert.Equal(3, Application.loadedLevel);
+			game.Run("press HUD_LEVEL_SCREEN 1", "frames 8");
+			Assert.Equal(4, Application.loadedLevel);
+			Assert.Equal(1, Settings.GetActiveLevel());
+			Assert.NotNull(GameObject.Find("Player"));
 		}
 
 		[Fact]
