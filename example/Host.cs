@@ -34,14 +34,20 @@ namespace Example
 		/// <summary>A press at a GUI point (y down): a touch and mouse press for one frame, released the next.</summary>
 		public void Click(float x, float y) { Hold(x, y, 1); }
 
-		public void Hold(float x, float y, int frames)
+		public void Hold(float x, float y, int frames) { Drag(x, y, x, y, frames - 1); }
+
+		/// <summary>A touch (and the mouse, button down) from one GUI point to another over the given frames, then released.</summary>
+		public void Drag(float x1, float y1, float x2, float y2, int frames)
 		{
-			Vector2 touch = new Vector2(x, Screen.height - y);
-			GUI.click = new Vector2(x, y);
-			Input.SetTouch(0, touch, TouchPhase.Began);
+			GUI.click = new Vector2(x1, y1);
+			Input.SetTouch(0, new Vector2(x1, Screen.height - y1), TouchPhase.Began);
 			Engine.Frame();
-			for (int i = 1; i < frames; i++) { Input.SetTouch(0, touch, TouchPhase.Stationary); Engine.Frame(); }
-			Input.SetTouch(0, touch, TouchPhase.Ended);
+			for (int i = 1; i <= frames; i++)
+			{
+				Input.SetTouch(0, new Vector2(x1 + (x2 - x1) * i / frames, Screen.height - y1 - (y2 - y1) * i / frames), x1 == x2 && y1 == y2 ? TouchPhase.Stationary : TouchPhase.Moved);
+				Engine.Frame();
+			}
+			Input.SetTouch(0, new Vector2(x2, Screen.height - y2), TouchPhase.Ended);
 			Engine.Frame();
 		}
 
@@ -114,6 +120,7 @@ namespace Example
 				case "click": Click(F(1), F(2)); return null;
 				case "press": Press(a[1], a.Length > 2 ? int.Parse(a[2], Inv) : 0); return null;
 				case "hold": Hold(F(1), F(2), int.Parse(a[3], Inv)); return null;
+				case "drag": Drag(F(1), F(2), F(3), F(4), int.Parse(a[5], Inv)); return null;
 				case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true)); Engine.Frame(); return null;
 				case "axis": Input.SetAxis(a[1], F(2)); return null;
 				case "tilt": Input.acceleration = new Vector3(F(1), 0, 0); return null;

@@ -69,6 +69,7 @@ namespace Example
 		{
 			GameObject model = Obj(name, parent);
 			With<MeshRenderer>(model);
+			With<CarRotate>(model);
 			return model;
 		}
 
@@ -141,7 +142,6 @@ namespace Example
 			With<WheelCollider>(Obj("BackRightWheelCollider", car));
 			foreach (string part in new[] { "Mesh_001", "CarBottom", "CarMask", "CarLeft", "CarRight" }) With<BoxCollider>(Obj(part, car));
 			With<CarSteeringWheel>(Obj("SteeringWheel", car));
-			With<CarRotate>(car);
 			With<CarDetector>(car);
 			Obj("PlayerHook", car, 0, 0, -4);
 			return root;
@@ -236,9 +236,9 @@ namespace Example
 			barrels.barrel3 = Obj("Barrel3", barrels.gameObject); barrels.barrel4 = Obj("Barrel4", barrels.gameObject);
 			With<FarmBox>(Obj("FarmBox", null, 8, 0, 8));
 			FarmCargo farmCargo = With<FarmCargo>(Obj("FarmCargo"));
-			farmCargo.barrel1 = Obj("FarmCargo1", farmCargo.gameObject); farmCargo.barrel2 = Obj("FarmCargo2", farmCargo.gameObject);
-			farmCargo.barrel3 = Obj("FarmCargo3", farmCargo.gameObject); farmCargo.barrel4 = Obj("FarmCargo4", farmCargo.gameObject);
-			farmCargo.barrel5 = Obj("FarmCargo5", farmCargo.gameObject); farmCargo.barrel6 = Obj("FarmCargo6", farmCargo.gameObject);
+			farmCargo.barrel1 = Piece("FarmCargo1", farmCargo.gameObject); farmCargo.barrel2 = Piece("FarmCargo2", farmCargo.gameObject);
+			farmCargo.barrel3 = Piece("FarmCargo3", farmCargo.gameObject); farmCargo.barrel4 = Piece("FarmCargo4", farmCargo.gameObject);
+			farmCargo.barrel5 = Piece("FarmCargo5", farmCargo.gameObject); farmCargo.barrel6 = Piece("FarmCargo6", farmCargo.gameObject);
 
 			GameObject ghost = Obj("Ghost", null, 0, 0, 40);
 			Ghost ghostScript = With<Ghost>(ghost);
@@ -250,8 +250,34 @@ namespace Example
 			With<Detector>(Obj("Detector", null, 0, 0, 12));
 		}
 
+		/// <summary>A piece of cargo as it sits on the truck: held (kinematic, no gravity), with a trigger collider.</summary>
+		static GameObject Piece(string name, GameObject parent)
+		{
+			GameObject piece = Obj(name, parent);
+			Rigidbody body = With<Rigidbody>(piece);
+			body.isKinematic = true; body.useGravity = false;
+			With<BoxCollider>(piece).isTrigger = true;
+			return piece;
+		}
+
+		/// <summary>A parked car whose model CarAutoChange picks by carId: two models, each a body and four wheels.</summary>
+		static void ParkedCar()
+		{
+			CarAutoChange change = With<CarAutoChange>(Obj("ParkedCar", null, 20, 0, -20));
+			change.carId = 1;
+			for (int w = 1; w <= 4; w++) typeof(CarAutoChange).GetField("wheel" + w).SetValue(change, With<Wheel>(Obj("Wheel" + w, change.gameObject)));
+			for (int m = 1; m <= 2; m++)
+			{
+				GameObject model = Obj("Model" + m, change.gameObject);
+				typeof(CarAutoChange).GetField("car" + m).SetValue(change, model);
+				typeof(CarAutoChange).GetField("carBody" + m).SetValue(change, With<MeshRenderer>(Obj("Body" + m, model)).gameObject);
+				for (int w = 1; w <= 4; w++) typeof(CarAutoChange).GetField("car" + m + "Wheel" + w).SetValue(change, Obj("Model" + m + "Wheel" + w, model));
+			}
+		}
+
 		static void Hazards()
 		{
+			ParkedCar();
 			With<Tiger>(Obj("Tiger", null, -20, 0, 20));
 			With<landmine>(Obj("Landmine", null, -30, 0, 30)).explodeObj = Engine.Prefab(Obj("MineExplosion"));
 			With<Live>(Obj("Live", null, -10, 0, 10));

@@ -2,7 +2,7 @@
  * Google Play help on the start screen and the level end screen. On the start screen (SetType(true))
  * alertVisible shows the sign-in prompt: yes saves GOOGLE_PLAY and signs in, no closes it; the
  * leaderboard button opens all leaderboards. At level end (SetType(false)) the button shows while
- * visible and opens the level's leaderboard.
+ * visible and opens the level's leaderboard; each level starts with it hidden.
  */
 using UnityEngine;
 
@@ -26,6 +26,7 @@ public class HUD_GooglePlayGames : MonoBehaviour
 
 	void Start()
 	{
+		if (!menu) visible = false;
 		leaderboardTexture = Resources.Load("leaderboard@2x") as Texture2D;
 		alertTexture = Resources.Load("google_play_alert@2x") as Texture2D;
 		float size = Settings.scaleY(120f);

@@ -37,6 +37,8 @@ namespace Tests
 			game.Run("press HUD_StartScreen", "frames 2", "press HUD_SteeringMenu 1", "frames 2", "press HUD_CarMenu 2", "wait 1");
 			Assert.True(game.Drawn("HUD_CarMenu", "10"));
 			Assert.False(game.Drawn("HUD_CarMenu", "selectTexture"));
+			game.Run("drag 640 300 740 300 10");
+			Assert.NotEqual(0f, Host.Find("Platform/Car1").transform.eulerAngles.y);
 			game.Run("press HUD_CarMenu 1", "wait 1", "press HUD_CarMenu 1", "frames 8");
 			Assert.True(game.Logged("[ads] showAd"));
 			Assert.Equal(4, Application.loadedLevel);
@@ -75,10 +77,12 @@ namespace Tests
 		[Fact]
 		public void Driving_EachSteeringTypeTurnsTheCar()
 		{
-			foreach (var (button, input) in new[] { (2, "hold 100 650 40"), (3, "tilt 0.3") })
+			const string wheel = "drag 83 575 145 637 20";
+			foreach (var (platform, button, input) in new[] { (RuntimePlatform.WindowsPlayer, 1, wheel), (RuntimePlatform.Android, 1, wheel),
+				(RuntimePlatform.WindowsPlayer, 2, "hold 100 650 40"), (RuntimePlatform.WindowsPlayer, 3, "tilt 0.3") })
 			{
-				Game game = new Game().ToLevel(button);
-				game.Run("axis Vertical 1", input, "frames 40");
+				Game game = new Game(platform).ToLevel(button);
+				game.Run("axis Vertical 1", "hold 1203 571 40", input, "frames 40");
 				Assert.NotEqual(0f, Host.Find("Player/Car").transform.eulerAngles.y);
 			}
 		}
@@ -121,6 +125,8 @@ namespace Tests
 			game.Run("hold 1203 571 3", "move Player/Car 0 0 40", "frames 25", "press HUD_Dock", "frames 2");
 			Assert.True(game.Logged("[sound] Audio/connect"));
 			Assert.Equal("PlayerCar", Host.Find("Camera1").GetComponent<SmoothFollow>().target.name);
+			game.Run("trigger FarmCargo Player/Car/CarBottom");
+			Assert.False(Host.Find("FarmCargo/FarmCargo1").GetComponent<Rigidbody>().isKinematic);
 		}
 
 		[Fact]
@@ -166,13 +172,16 @@ namespace Tests
 			Assert.True(game.Drawn("HUD_EndLevel", "badgeBestTexture"));
 			game.Run("press HUD_EndLevel 2", "frames 3");
 			Assert.Equal(1, Settings.GetActiveLevel());
+			Assert.False(game.Drawn("HUD_GooglePlayGames"));
 		}
 
 		[Fact]
 		public void Pause_StopsTheCarAndResumes()
 		{
 			Game game = new Game().ToLevel();
-			game.Run("axis Vertical 1", "frames 10", "axis Vertical 0", "press HUD_SettingsMenu");
+			game.Run("axis Vertical 1", "frames 10", "axis Vertical 0");
+			float speed = Host.Find("Player/Car").GetComponent<Rigidbody>().velocity.magnitude;
+			game.Run("press HUD_SettingsMenu");
 			Assert.True(LevelCore.PAUSE);
 			Assert.True(game.Drawn("HUD_Pause"));
 			float z = Game.At("Player/Car").z;
@@ -180,6 +189,7 @@ namespace Tests
 			Assert.Equal(z, Game.At("Player/Car").z);
 			game.Run("press HUD_SettingsMenu");
 			Assert.False(LevelCore.PAUSE);
+			Assert.InRange(Host.Find("Player/Car").GetComponent<Rigidbody>().velocity.magnitude, speed * 0.8f, speed * 1.2f);
 		}
 
 		[Fact]
@@ -218,6 +228,8 @@ namespace Tests
 		{
 			Game game = new Game().ToLevel();
 			Assert.Equal(Game.At("StartPoint"), Game.At("Player"));
+			Assert.True(Host.Find("ParkedCar/Model1").activeSelf);
+			Assert.False(Host.Find("ParkedCar/Model2").activeSelf);
 			float rotor = Host.Find("Rotor").transform.eulerAngles.y, turn = Host.Find("AutoRotate").transform.eulerAngles.y;
 			game.Run("wait 1");
 			Assert.InRange(Host.Find("Rotor").transform.eulerAngles.y - rotor, 89f, 91f);

@@ -18,7 +18,10 @@ namespace UnityEngine
 	{
 		public Vector3 velocity, angularVelocity, centerOfMass;
 		public float mass = 1f, drag;
-		public bool isKinematic, useGravity = true;
+		public bool useGravity = true;
+		bool kinematic;
+		/// <summary>A body made kinematic stops: it loses its velocity and angular velocity, as in the engine.</summary>
+		public bool isKinematic { get { return kinematic; } set { kinematic = value; if (value) velocity = angularVelocity = Vector3.zero; } }
 
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
 		{

@@ -53,11 +53,13 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
 
-		/// <summary>Host: a finger at a point (engine coordinates, y up) in the given phase this frame.</summary>
+		/// <summary>Host: a finger at a point (engine coordinates, y up) in the given phase this frame; deltaPosition is how far it moved since the last frame.</summary>
 		public static void SetTouch(int fingerId, Vector2 position, TouchPhase phase)
 		{
+			int last = touchList.FindIndex(t => t.fingerId == fingerId);
+			Vector2 delta = last < 0 ? Vector2.zero : position - touchList[last].position;
 			touchList.RemoveAll(t => t.fingerId == fingerId);
-			touchList.Add(new Touch { fingerId = fingerId, position = position, phase = phase });
+			touchList.Add(new Touch { fingerId = fingerId, position = position, deltaPosition = delta, phase = phase });
 			mousePosition = new Vector3(position.x, position.y, 0f);
 			mouseDown |= phase == TouchPhase.Began;
 			mouseUp |= phase == TouchPhase.Ended;
