@@ -46,13 +46,14 @@ public class HUD_LEVEL_SCREEN : MonoBehaviour {
             for (int i = 0; i < HUD_SETTINGS.LEVELS_IN_LINES; i++)
         {
 		// Cell origin, e.g. row 2, column 3: x = startX + 330, y = 100 + 220 = 320.
-		GUI.DrawTexture(new Rect(startX +i * (HUD_SETTINGS.LEVEL_ICON_SIZE  + HUD_SETTINGS.LEVELS_MARGIN), startY +j * (HUD_SETTINGS.LEVEL_ICON_SIZE   + HUD_SETTINGS.LEVELS_MARGIN), HUD_SETTINGS.LEVEL_ICON_SIZE, HUD_SETTINGS.LEVEL_ICON_SIZE), levelTexture);
+		Rect cell = new Rect(startX +i * (HUD_SETTINGS.LEVEL_ICON_SIZE  + HUD_SETTINGS.LEVELS_MARGIN), startY +j * (HUD_SETTINGS.LEVEL_ICON_SIZE   + HUD_SETTINGS.LEVELS_MARGIN), HUD_SETTINGS.LEVEL_ICON_SIZE, HUD_SETTINGS.LEVEL_ICON_SIZE);
+		GUI.DrawTexture(cell, levelTexture);
 			int id = (int)(j * HUD_SETTINGS.LEVELS_IN_LINES) + i;
 			int stars = UserSettings.GetLevelStar(id);
 			if (stars > 0)
-				GUI.DrawTexture(new Rect(startX +i * (HUD_SETTINGS.LEVEL_ICON_SIZE  + HUD_SETTINGS.LEVELS_MARGIN), startY +j * (HUD_SETTINGS.LEVEL_ICON_SIZE   + HUD_SETTINGS.LEVELS_MARGIN), HUD_SETTINGS.LEVEL_ICON_SIZE, HUD_SETTINGS.LEVEL_ICON_SIZE), stars == 1 ? star1Texture : stars == 2 ? star2Texture : star3Texture);
+				GUI.DrawTexture(cell, stars == 1 ? star1Texture : stars == 2 ? star2Texture : star3Texture);
 			// An open cell loads its level; a level not yet open gets no button.
-			if (stars >= 0 && GUI.Button(new Rect(startX +i * (HUD_SETTINGS.LEVEL_ICON_SIZE  + HUD_SETTINGS.LEVELS_MARGIN), startY +j * (HUD_SETTINGS.LEVEL_ICON_SIZE   + HUD_SETTINGS.LEVELS_MARGIN), HUD_SETTINGS.LEVEL_ICON_SIZE, HUD_SETTINGS.LEVEL_ICON_SIZE), string.Empty))
+			if (stars >= 0 && GUI.Button(cell, string.Empty))
 			{
 				SoundClass.PlayClick();
 				GameCore.LoadLevel(id);
