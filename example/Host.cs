@@ -104,7 +104,8 @@ namespace Example
 			GooglePlayManager m = Singletone<GooglePlayManager>.instance;
 			return "connection " + GooglePlayConnection.state
 				+ string.Concat(m.scores.Select(s => "\nscore " + s.Key + " = " + s.Value))
-				+ string.Concat(m.achievementSteps.Select(s => "\nachievement " + s.Key + " = " + s.Value));
+				+ string.Concat(m.achievementSteps.Select(s => "\nachievement " + s.Key + " = " + s.Value))
+				+ string.Concat(m.unlockedAchievements.Select(id => "\nunlocked " + id));
 		}
 
 		/// <summary>Runs one script line; returns what it prints.</summary>

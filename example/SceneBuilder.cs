@@ -167,7 +167,8 @@ namespace Example
 			}
 			compass.checkpoint_prefab = PointPrefab("Checkpoint");
 			compass.meta_prefab = PointPrefab("Finish");
-			compass.super_checkpoint_prefab = PointPrefab("SuperCheckpoint");
+			// The car passes a super checkpoint by waiting at it, as at a mission point.
+			compass.super_checkpoint_prefab = Engine.Prefab(MissionPoint<CheckPointPlus>("SuperCheckpoint", car, compass, 0).gameObject);
 			compass.medicalSuperPointId = new int[36];
 			for (int i = 0; i < compass.medicalSuperPointId.Length; i++) compass.medicalSuperPointId[i] = 2;
 			compass.medicalTentPosition = Enumerable.Repeat(Hidden("MedicalTent", compassObj).transform, 36).ToArray();

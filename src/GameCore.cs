@@ -26,6 +26,7 @@ public class GameCore : GameSettings {
 			UserSettings.CheckFirstRun();
 
 			GooglePlay.InitGooglePlay();
+			GooglePlay.IncrementRunAppAchievement();
 		}
 
 	}

@@ -86,12 +86,16 @@ public class GooglePlay : GooglePlaySettings {
 		int lvl = Settings.GetActiveLevel()+1;
 		if(Application.platform != RuntimePlatform.Android) return;
 		if(lvl == 5){
+			Singletone<GooglePlayManager>.instance.unlockAchievementById(ACH_5_DAYTIME_LEVELS_COMPLETED);
 		}
 		if(lvl == 10){
+			Singletone<GooglePlayManager>.instance.unlockAchievementById(ACH_10_DAYTIME_LEVELS_COMPLETED);
 		}
 		if(lvl == 15){
+			Singletone<GooglePlayManager>.instance.unlockAchievementById(ACH_15_DAYTIME_LEVELS_COMPLETED);
 		}
 		if(lvl == 16){
+			Singletone<GooglePlayManager>.instance.unlockAchievementById(ACH_ALL_DAYTIME_LEVELS_COMPLETED);
 		}
 	}
 	
@@ -139,6 +143,7 @@ public class GooglePlay : GooglePlaySettings {
 		if(LeaderboardName[Settings.GetActiveLevel()] == string.Empty) {
 			ShowLeaderboard();
 		}else{
+			Singletone<GooglePlayManager>.instance.showLeaderBoardUIById(LeaderboardName[Settings.GetActiveLevel()]);
 		}
 	}
 	

@@ -16,6 +16,7 @@ namespace Tests
 		public Game(RuntimePlatform platform = RuntimePlatform.WindowsPlayer)
 		{
 			GameCore.firstDisplay = true;
+			GameSettings.SELECTED_LEVEL_ID = 0;
 			Host = new Host(platform, null, Log.Add);
 			Host.Frames(2);
 		}

@@ -195,11 +195,27 @@ namespace Tests
 		[Fact]
 		public void GooglePlay_SignInPromptConnectsAndIsSaved()
 		{
+			GooglePlayManager gplay = Singletone<GooglePlayManager>.instance;
+			gplay.achievementSteps.TryGetValue(GooglePlay.ACH_PROFESSIONAL_FARMER, out int runs);
 			Game game = new Game(RuntimePlatform.Android);
+			Assert.Equal(runs + 1, gplay.achievementSteps[GooglePlay.ACH_PROFESSIONAL_FARMER]);
 			Assert.True(game.Drawn("HUD_GooglePlayGames", "Sign in"));
 			game.Run("press HUD_GooglePlayGames", "frames 2");
 			Assert.Contains("STATE_CONNECTED", game.Host.GooglePlayState());
 			Assert.Equal(1, PlayerPrefs.GetInt("GOOGLE_PLAY"));
+			int unlocked = gplay.unlockedAchievements.Count;
+			game.ToLevel().Run("hold 1203 571 3", "trigger Player/Car/Mesh_001 Checkpoint(Clone)", "trigger Player/Car/Mesh_001 Finish(Clone)", "wait 3");
+			Assert.Equal(unlocked, gplay.unlockedAchievements.Count);
+			// A saved game with level 4 open: the grid's only cell plays it, past its super checkpoint (z 250) to the finish.
+			int[] stars = new int[36];
+			for (int i = 0; i < 36; i++) stars[i] = i == 4 ? 0 : -1;
+			PlayerPrefsX.SetIntArray("s4op", stars);
+			UserSettings.Load();
+			game.Run("press HUD_EndLevel 0", "frames 2", "press HUD_LEVEL_SCREEN 0", "frames 8", "hold 1203 571 3", "trigger Player/Car/Mesh_001 Checkpoint(Clone)", "move Player/Car 0 0 250", "frames 25");
+			for (int i = 0; i < 3; i++) game.Run("trigger Player/Car/Mesh_001 Checkpoint(Clone)");
+			game.Run("trigger Player/Car/Mesh_001 Finish(Clone)", "wait 3", "press HUD_GooglePlayGames", "frames 2");
+			Assert.Contains(GooglePlay.ACH_5_DAYTIME_LEVELS_COMPLETED, gplay.unlockedAchievements);
+			Assert.True(game.Logged("[gplay] showLeaderBoardUIById LEADERBOARD_ID_LEVEL_5"));
 		}
 
 		[Fact]

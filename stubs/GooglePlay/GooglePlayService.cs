@@ -1,6 +1,6 @@
 // Stand-in for the Google Play sign-in and leaderboard service: no service is reached. It logs
-// each call, connects when asked, and keeps the scores and achievement steps it is sent so the
-// host can list them.
+// each call, connects when asked, and keeps the scores, achievement steps and unlocked
+// achievements it is sent so the host can list them.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -49,6 +49,7 @@ public class GooglePlayManager
 {
 	public readonly Dictionary<string, int> scores = new Dictionary<string, int>();
 	public readonly Dictionary<string, int> achievementSteps = new Dictionary<string, int>();
+	public readonly List<string> unlockedAchievements = new List<string>();
 
 	public void submitScoreById(string leaderboardId, int score)
 	{
@@ -63,5 +64,13 @@ public class GooglePlayManager
 		achievementSteps[achievementId] = had + steps;
 	}
 
+	public void unlockAchievementById(string achievementId)
+	{
+		Engine.Log("[gplay] unlockAchievementById " + achievementId);
+		if (!unlockedAchievements.Contains(achievementId)) unlockedAchievements.Add(achievementId);
+	}
+
 	public void showLeaderBoardsUI() { Engine.Log("[gplay] showLeaderBoardsUI"); }
+
+	public void showLeaderBoardUIById(string leaderboardId) { Engine.Log("[gplay] showLeaderBoardUIById " + leaderboardId); }
 }
