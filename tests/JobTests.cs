@@ -206,12 +206,10 @@ namespace Tests
 			int unlocked = gplay.unlockedAchievements.Count;
 			game.ToLevel().Run("hold 1203 571 3", "trigger Player/Car/Mesh_001 Checkpoint(Clone)", "trigger Player/Car/Mesh_001 Finish(Clone)", "wait 3");
 			Assert.Equal(unlocked, gplay.unlockedAchievements.Count);
-			// A saved game with level 4 open: the grid's only cell plays it, past its super checkpoint (z 250) to the finish.
-			int[] stars = new int[36];
-			for (int i = 0; i < 36; i++) stars[i] = i == 4 ? 0 : -1;
-			PlayerPrefsX.SetIntArray("s4op", stars);
-			UserSettings.Load();
-			game.Run("press HUD_EndLevel 0", "frames 2", "press HUD_LEVEL_SCREEN 0", "frames 8", "hold 1203 571 3", "trigger Player/Car/Mesh_001 Checkpoint(Clone)", "move Player/Car 0 0 250", "frames 25");
+			// A star on level 3 opens level 4: the grid's fourth open cell (0, 1, 3, 4) plays it, past its super checkpoint (z 250) to the finish.
+			Settings.SetActiveLevel(3);
+			UserSettings.SaveLevelResult(1, 20f);
+			game.Run("press HUD_EndLevel 0", "frames 2", "press HUD_LEVEL_SCREEN 3", "frames 8", "hold 1203 571 3", "trigger Player/Car/Mesh_001 Checkpoint(Clone)", "move Player/Car 0 0 250", "frames 25");
 			for (int i = 0; i < 3; i++) game.Run("trigger Player/Car/Mesh_001 Checkpoint(Clone)");
 			game.Run("trigger Player/Car/Mesh_001 Finish(Clone)", "wait 3", "press HUD_GooglePlayGames", "frames 2");
 			Assert.Contains(GooglePlay.ACH_5_DAYTIME_LEVELS_COMPLETED, gplay.unlockedAchievements);

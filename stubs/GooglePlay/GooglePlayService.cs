@@ -49,7 +49,7 @@ public class GooglePlayManager
 {
 	public readonly Dictionary<string, int> scores = new Dictionary<string, int>();
 	public readonly Dictionary<string, int> achievementSteps = new Dictionary<string, int>();
-	public readonly List<string> unlockedAchievements = new List<string>();
+	public readonly HashSet<string> unlockedAchievements = new HashSet<string>();
 
 	public void submitScoreById(string leaderboardId, int score)
 	{
@@ -67,7 +67,7 @@ public class GooglePlayManager
 	public void unlockAchievementById(string achievementId)
 	{
 		Engine.Log("[gplay] unlockAchievementById " + achievementId);
-		if (!unlockedAchievements.Contains(achievementId)) unlockedAchievements.Add(achievementId);
+		unlockedAchievements.Add(achievementId);
 	}
 
 	public void showLeaderBoardsUI() { Engine.Log("[gplay] showLeaderBoardsUI"); }
