@@ -234,6 +234,7 @@ public class Car : MonoBehaviour {
 		if (collision.gameObject.name != "spot"
 		    && collision.gameObject.name != "Pine_trunks"
 		    && collision.gameObject.name != "Barrel"	
+		    && collision.gameObject.name != "Cargo"
 		    && collision.gameObject.name != "Crate"
 		    && collision.gameObject.name != "Hay-bale"
 		    && collision.gameObject.name != "Floor"
@@ -255,6 +256,7 @@ public class Car : MonoBehaviour {
 		if (other.gameObject.name != "spot"
 		    && other.gameObject.name != "Pine_trunks"
 		    && other.gameObject.name != "Barrel"				
+		    && other.gameObject.name != "Cargo"
 		    && other.gameObject.name != "Crate"
 		    && other.gameObject.name != "Hay-bale"
 		    && other.gameObject.name != "Floor"
@@ -359,8 +361,8 @@ public class Car : MonoBehaviour {
 	public void Resume()
 	{
 		rigidbody.isKinematic = false;
-		rigidbody.AddForce (savedVelocity, ForceMode.Impulse);
-		rigidbody.AddTorque (savedAngularVelocity, ForceMode.Impulse);
+		rigidbody.AddForce (savedVelocity, ForceMode.VelocityChange);
+		rigidbody.AddTorque (savedAngularVelocity, ForceMode.VelocityChange);
 	}
 
 

@@ -76,8 +76,8 @@ public class Cargo : MonoBehaviour {
 	{
 		Active ();
 		rigidbody.isKinematic = false;
-		rigidbody.AddForce (savedVelocity, ForceMode.Impulse);
-		rigidbody.AddTorque (savedAngularVelocity, ForceMode.Impulse);
+		rigidbody.AddForce (savedVelocity, ForceMode.VelocityChange);
+		rigidbody.AddTorque (savedAngularVelocity, ForceMode.VelocityChange);
 	}
 
 	public void Active()

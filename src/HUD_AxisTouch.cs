@@ -68,7 +68,7 @@ public class HUD_AxisTouch : MonoBehaviour {
 			// A touch in the left half of the pad sets responseSpeed to -3.
 			if(inRect(screenTouch.position.x, Screen.height - screenTouch.position.y, new Rect(rect.x, rect.y, rect.width/2, rect.height)))
 				responseSpeed = -3f;
-			else if(inRect(screenTouch.position.x + rect.width/2, Screen.height - screenTouch.position.y, new Rect(rect.x, rect.y, rect.width/2, rect.height)))
+			else if(inRect(screenTouch.position.x - rect.width/2, Screen.height - screenTouch.position.y, new Rect(rect.x, rect.y, rect.width/2, rect.height)))
 						responseSpeed = 3f;
 			
 			i++;

@@ -64,7 +64,7 @@ public class HUD_Dump : MonoBehaviour
             for ( var i = 0; i < touchCount; i++ )
             {
                 var touch = Input.GetTouch( i );
-                if ( ( touch.phase == TouchPhase.Ended ) && ( fingerId == touch.fingerId ) )
+                if ( ( touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled ) && ( fingerId == touch.fingerId ) )
                 {
                     fingerId = -1;
                 }

@@ -10,7 +10,7 @@ public class HUD_LEVEL_SCREEN : MonoBehaviour {
 	
 
 	/// <summary>
-	/// Starts true, so level select shows when the scene loads.
+	/// Set true in Start, so level select shows when the scene loads.
 	/// </summary>
 	private static bool VISIBLE = true;
 	
@@ -18,6 +18,7 @@ public class HUD_LEVEL_SCREEN : MonoBehaviour {
 	
 	void Start () {
 		INSTANCE = this;
+		VISIBLE = true;
 	}
 	
 	void Update () {

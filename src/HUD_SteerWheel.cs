@@ -113,7 +113,7 @@ public class HUD_SteerWheel : MonoBehaviour {
 		
 		for (int i = 0; i < count; i++) {
 			Touch touch = Input.GetTouch(i);
-			if (touch.phase == TouchPhase.Ended) {
+			if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 				if (touch.fingerId == fingerId)
 					fingerId = -1;
 			}

@@ -47,15 +47,15 @@ public class PromoIcon : MonoBehaviour
 		// Starts the row fully off the left edge; ShowDelay slides it to LEFT_MARGIN.
 		px = 0f - Settings.scaleX(size) - (float)Screen.width;
 		// Integer Random.Range excludes the upper bound, so ACTIVE_ID is 0 to 4. For example, 4
-		// gives neighbours 5 and 6 - 5 = 1.
+		// gives neighbours 5 - 5 = 0 and 6 - 5 = 1.
 		ACTIVE_ID = Random.Range(0, promoCount);
 		ACTIVE_ID_2 = ACTIVE_ID + 1;
-		if (ACTIVE_ID_2 > promoCount)
+		if (ACTIVE_ID_2 >= promoCount)
 		{
 			ACTIVE_ID_2 -= promoCount;
 		}
 		ACTIVE_ID_3 = ACTIVE_ID + 2;
-		if (ACTIVE_ID_3 > promoCount)
+		if (ACTIVE_ID_3 >= promoCount)
 		{
 			ACTIVE_ID_3 -= promoCount;
 		}

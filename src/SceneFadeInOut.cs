@@ -51,5 +51,6 @@ public class SceneFadeInOut : MonoBehaviour {
 	IEnumerator EndFade() {
 		yield return new WaitForSeconds(duration*2.0f);
 		fadeActive = false;
+		alpha = 0.0f;
 	}
 }

@@ -17,9 +17,10 @@ private bool active = true;
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.name == "CarBottom" || other.gameObject.name == "CarMask" || other.gameObject.name == "CarRight" || other.gameObject.name == "CarLeft")
+        if (active && (other.gameObject.name == "CarBottom" || other.gameObject.name == "CarMask" || other.gameObject.name == "CarRight" || other.gameObject.name == "CarLeft"))
         {
-                // This path doesn't check or clear active.
+                // Like a collision, only the first entry starts the coroutine.
+                active = false;
                 StartCoroutine("WaitAndDestroy");
         }
     }

@@ -23,14 +23,14 @@ public class TractorLights : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		// Steps 0.05 per frame, so a full 0 to 1 change takes 20 frames.
+		// Steps 0.05 per frame and stops at the target, so a full 0 to 1 change takes 20 frames.
 		if(targetBlend>blend)
 		{
-			blend+=speed;
+			blend=Mathf.Min(blend+speed,targetBlend);
 		}
 		else
 		{
-			blend-=speed;
+			blend=Mathf.Max(blend-speed,targetBlend);
 		}
 		
 		renderer.material.SetFloat("_Blend",blend);

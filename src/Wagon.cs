@@ -22,10 +22,11 @@ public class Wagon : MonoBehaviour
 	void OnCollisionEnter(Collision collision){
 	
 	
-		// Same exact-name exemptions as TopTruck, plus "GhostTractor+Wagon+Hay" and minus "Cargo".
+		// Same exact-name exemptions as TopTruck, plus "GhostTractor+Wagon+Hay".
 		// Any other name fails the level.
 		if(collision.gameObject.name!="Pine_trunks"
 		&&collision.gameObject.name!="Barrel"
+		&&collision.gameObject.name!="Cargo"
 		&&collision.gameObject.name!="Crate"
 		&&collision.gameObject.name!="Floor"
 		&&collision.gameObject.name!="Hay-bale"
@@ -51,6 +52,7 @@ public class Wagon : MonoBehaviour
 		// reported at the world origin.
 		if(other.gameObject.name!="Pine_trunks"
 		&&other.gameObject.name!="Barrel"
+		&&other.gameObject.name!="Cargo"
 		&&other.gameObject.name!="Crate"
 		&&other.gameObject.name!="Floor"
 		&&other.gameObject.name!="Hay-bale"

@@ -13,10 +13,11 @@ public class landmine : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Any collider entering the trigger removes the whole mine object.
+	/// Any collider entering the trigger spawns the explosion and removes the whole mine object.
 	/// </summary>
 	private void OnTriggerEnter(Collider other)
 	{
+		Object.Instantiate(explodeObj, base.transform.position, base.transform.rotation);
 		Object.Destroy(base.gameObject);
 		Object.Destroy(this);
 	}

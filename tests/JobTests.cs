@@ -85,6 +85,8 @@ namespace Tests
 				game.Run("axis Vertical 1", "hold 1203 571 40", input, "frames 40");
 				Assert.NotEqual(0f, Host.Find("Player/Car").transform.eulerAngles.y);
 			}
+			new Game().ToLevel(2).Run("hold 100 650 1", "hold 500 650 1");
+			Assert.Equal(3f, Host.Find("HUD").GetComponent<HUD_AxisTouch>().responseSpeed);
 		}
 
 		[Fact]
@@ -133,7 +135,9 @@ namespace Tests
 		public void Damage_TigerFailsTheLevelAndRestartReloadsIt()
 		{
 			Game game = new Game().ToLevel();
-			game.Run("hold 1203 571 3", "collide Tiger Player/Car/CarBottom 10", "wait 3");
+			Assert.True(game.Drawn("HUD_Live", "heart@2x"));
+			game.Run("hold 1203 571 3", "trigger Player/Car/CarMask Tiger", "collide Tiger Player/Car/CarBottom 10", "wait 3");
+			Assert.Single(game.Log, l => l.Contains("lion1"));
 			Assert.Equal(0f, LevelCore.HEALTH);
 			Assert.True(game.Drawn("HUD_Failed", "captionFailedTexture"));
 			game.Run("press HUD_Failed 1", "frames 2");
@@ -180,6 +184,7 @@ namespace Tests
 		{
 			Game game = new Game().ToLevel();
 			game.Run("axis Vertical 1", "frames 10", "axis Vertical 0");
+			Host.Find("Player/Car").GetComponent<Rigidbody>().mass = 1500f;
 			float speed = Host.Find("Player/Car").GetComponent<Rigidbody>().velocity.magnitude;
 			game.Run("press HUD_SettingsMenu");
 			Assert.True(LevelCore.PAUSE);

@@ -107,6 +107,9 @@ namespace Tests
 			Assert.False(LevelCore.IsScreenDisplay());
 			game.Run("trigger Player/Car Floor");
 			Assert.False(LevelCore.IsScreenDisplay());
+			Host.Find("Cargo").GetComponent<Cargo>().Deactive();
+			game.Run("collide Player/Car Cargo 10");
+			Assert.False(LevelCore.IsScreenDisplay());
 			game.Run("trigger Player/Car Tiger");
 			Assert.True(LevelCore.IsScreenDisplay());
 		}
