@@ -184,8 +184,9 @@ namespace Tests
 		{
 			Game game = new Game().ToLevel();
 			game.Run("axis Vertical 1", "frames 10", "axis Vertical 0");
-			Host.Find("Player/Car").GetComponent<Rigidbody>().mass = 1500f;
-			float speed = Host.Find("Player/Car").GetComponent<Rigidbody>().velocity.magnitude;
+			Rigidbody body = Host.Find("Player/Car").GetComponent<Rigidbody>();
+			body.mass = 1500f;
+			float speed = body.velocity.magnitude;
 			game.Run("press HUD_SettingsMenu");
 			Assert.True(LevelCore.PAUSE);
 			Assert.True(game.Drawn("HUD_Pause"));
@@ -194,7 +195,7 @@ namespace Tests
 			Assert.Equal(z, Game.At("Player/Car").z);
 			game.Run("press HUD_SettingsMenu");
 			Assert.False(LevelCore.PAUSE);
-			Assert.InRange(Host.Find("Player/Car").GetComponent<Rigidbody>().velocity.magnitude, speed * 0.8f, speed * 1.2f);
+			Assert.InRange(body.velocity.magnitude, speed * 0.8f, speed * 1.2f);
 		}
 
 		[Fact]
