@@ -89,7 +89,6 @@ public class Compass : MonoBehaviour {
 		}
 	}
 
-	///================================== TASK 4 LOOK AT THE WAYPOINT =================================
 	private void Update() 
 	{
 		// After the last waypoint the compass stops turning.
@@ -99,7 +98,6 @@ public class Compass : MonoBehaviour {
 		gameObject.transform.LookAt (activeWaypoint [activeWeypointId], cam.transform.up);
 	}
 
-	///================================== TASK 4 WE SET NEXT WAYPOINT=================================
 	public void SetNextWeyPoint()
 	{
 		if (GameSettings.TIME_TRIAL) {
