@@ -27,10 +27,10 @@ public class BarrelCargo : MonoBehaviour
 		{
 			if ((bool)explodePrefab)
 			{
-				GameObject gameObject = Object.Instantiate(explodePrefab, base.transform.position, base.transform.rotation) as GameObject;
+				GameObject explosion = Object.Instantiate(explodePrefab, base.transform.position, base.transform.rotation) as GameObject;
 				// The explosion is parented beside the stack so it outlives the stack's
 				// destruction.
-				gameObject.transform.parent = base.transform.parent;
+				explosion.transform.parent = base.transform.parent;
 			}
 			// Adding rigidbodies lets the four barrels fall loose under physics.
 			barrel1.AddComponent<Rigidbody>();

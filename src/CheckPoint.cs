@@ -6,8 +6,8 @@ public class CheckPoint : MonoBehaviour {
 	/// Requires a Renderer. The marker stays invisible while its trigger still works.
 	/// </summary>
 	void Start () {
-		Renderer go = GetComponent<Renderer>();
-		go.enabled = false;
+		Renderer marker = GetComponent<Renderer>();
+		marker.enabled = false;
 	}
 	
 	void Update () {

@@ -53,11 +53,11 @@ private const float speed = 90;
                 // Shows the cargo on the car once loading completes; unset barrels are skipped.
                 for(int i = 0; i < 6; i++)
                 { 
-                    GameObject cm = cargo[i];
+                    GameObject barrel = cargo[i];
 
-                    if (cm)
+                    if (barrel)
                     {
-                        cm.SetActive(true);
+                        barrel.SetActive(true);
                     }
                 }
                 				

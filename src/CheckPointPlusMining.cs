@@ -57,19 +57,19 @@ private const float speed = 90;
 					
 			}else{
 
-                // Share of sand left: with delay 10 of 20, val is 0.5.
-                float val = 1 - (delay / delayTarget);
+                // Share of sand left: with delay 10 of 20, sandLeft is 0.5.
+                float sandLeft = 1 - (delay / delayTarget);
 
                 // Floor of 0.05 keeps the pile from scaling down to zero.
-                if(val < 0.05f)
-                    val = 0.05f;
+                if(sandLeft < 0.05f)
+                    sandLeft = 0.05f;
 
-                sand.transform.localScale = new Vector3(startScale.x * val, startScale.y * val, startScale.z * val);
+                sand.transform.localScale = new Vector3(startScale.x * sandLeft, startScale.y * sandLeft, startScale.z * sandLeft);
 
 
-                // The car's load rises as the pile shrinks: val 0.5 puts it at y 3.7, val 0.05 at
-                // 4.15.
-                carSand.transform.localPosition = new Vector3(0, 4.2f - 1 * val, -1.99f);
+                // The car's load rises as the pile shrinks: sandLeft 0.5 puts it at y 3.7, sandLeft
+                // 0.05 at 4.15.
+                carSand.transform.localPosition = new Vector3(0, 4.2f - 1 * sandLeft, -1.99f);
 
 
 				// Bar runs from 0 toward 1 as delay approaches delayTarget.

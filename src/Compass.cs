@@ -82,9 +82,9 @@ public class Compass : MonoBehaviour {
 	{
 		// Starts at 1, so waypoint 0 keeps its renderer.
 		for (int i=1; i<activeWaypoint.Length; i++) {
-			Renderer go = activeWaypoint [i].gameObject.GetComponent<Renderer> ();
-			if (go) {
-				go.enabled = false;
+			Renderer marker = activeWaypoint [i].gameObject.GetComponent<Renderer> ();
+			if (marker) {
+				marker.enabled = false;
 			}
 		}
 	}

@@ -54,13 +54,13 @@ public class Conveyor : MonoBehaviour
 		
 		for (int i = 0; i < count; i++)
 		{
-			GameObject obj = Instantiate(cargoPrefab) as GameObject;
-			obj.name = "Cargo";
-			obj.transform.parent = transform.parent;
-			obj.transform.localPosition = new Vector3(i*2f,3.25f,0.0f);
-			obj.transform.parent = null;
-			obj.AddComponent<Cargo>();
-			cargoObjects[i] = (obj);
+			GameObject cargo = Instantiate(cargoPrefab) as GameObject;
+			cargo.name = "Cargo";
+			cargo.transform.parent = transform.parent;
+			cargo.transform.localPosition = new Vector3(i*2f,3.25f,0.0f);
+			cargo.transform.parent = null;
+			cargo.AddComponent<Cargo>();
+			cargoObjects[i] = (cargo);
 
 		}
 	}
@@ -117,9 +117,9 @@ public class Conveyor : MonoBehaviour
 	{
 		for (int i = 0; i < count; i++)
 		{
-			GameObject obj  = cargoObjects[i];
+			GameObject cargo  = cargoObjects[i];
 			float s = speed * Time.deltaTime;
-			Rigidbody r = obj.rigidbody;
+			Rigidbody r = cargo.rigidbody;
 			r.velocity = s * transform.forward;
 		}
 	}
@@ -154,38 +154,38 @@ public class Conveyor : MonoBehaviour
 	public void ResetCargo()
 	{
 		
-		GameObject object1 = cargoObjects[0];
+		GameObject cargo = cargoObjects[0];
 		
-		object1.rigidbody.velocity 		 = Vector3.zero;
-		object1.rigidbody.angularVelocity= Vector3.zero;
-		object1.transform.parent 		 = truckTop.transform.parent;
-		object1.transform.localPosition  = new Vector3(-0.283478f, 0.4395876f, -0.01264419f);
-		object1.transform.localEulerAngles = new Vector3(318.8863f, 147.5097f, 322.003f);
+		cargo.rigidbody.velocity 		 = Vector3.zero;
+		cargo.rigidbody.angularVelocity= Vector3.zero;
+		cargo.transform.parent 		 = truckTop.transform.parent;
+		cargo.transform.localPosition  = new Vector3(-0.283478f, 0.4395876f, -0.01264419f);
+		cargo.transform.localEulerAngles = new Vector3(318.8863f, 147.5097f, 322.003f);
 		
-		object1.transform.parent = null;
+		cargo.transform.parent = null;
 		
 
 		
-		object1 = cargoObjects[1];
+		cargo = cargoObjects[1];
 
-		object1.rigidbody.velocity 		 = Vector3.zero;
-		object1.rigidbody.angularVelocity= Vector3.zero;
-		object1.transform.parent 		 = truckTop.transform.parent;
-		object1.transform.localPosition  = new Vector3(0.2126064f, 0.3193999f, -0.02504677f);
-		object1.transform.localEulerAngles = new Vector3(349.958f, 166.2262f, 116.7246f);
+		cargo.rigidbody.velocity 		 = Vector3.zero;
+		cargo.rigidbody.angularVelocity= Vector3.zero;
+		cargo.transform.parent 		 = truckTop.transform.parent;
+		cargo.transform.localPosition  = new Vector3(0.2126064f, 0.3193999f, -0.02504677f);
+		cargo.transform.localEulerAngles = new Vector3(349.958f, 166.2262f, 116.7246f);
 		
-		object1.transform.parent = null;
+		cargo.transform.parent = null;
 		
 		
-		object1 = cargoObjects[2];
+		cargo = cargoObjects[2];
 
-		object1.rigidbody.velocity 		 = Vector3.zero;
-		object1.rigidbody.angularVelocity= Vector3.zero;
-		object1.transform.parent 		 = truckTop.transform.parent;
-		object1.transform.localPosition  = new Vector3(0.08277943f, 0.42336673f, -0.4989455f);
-		object1.transform.localEulerAngles = new Vector3(283.9005f, 142.9592f, 173.0439f);
+		cargo.rigidbody.velocity 		 = Vector3.zero;
+		cargo.rigidbody.angularVelocity= Vector3.zero;
+		cargo.transform.parent 		 = truckTop.transform.parent;
+		cargo.transform.localPosition  = new Vector3(0.08277943f, 0.42336673f, -0.4989455f);
+		cargo.transform.localEulerAngles = new Vector3(283.9005f, 142.9592f, 173.0439f);
 		
-		object1.transform.parent = null;
+		cargo.transform.parent = null;
 
 	}
 }

@@ -18,8 +18,8 @@ public class DumpSpot : MonoBehaviour
 		// The name must match exactly; Barrel renames itself to "Cargo" for this check.
 		if (other.gameObject.name == "Cargo")
 		{
-			Cargo component = other.gameObject.GetComponent<Cargo>();
-			component.Deactive();
+			Cargo cargo = other.gameObject.GetComponent<Cargo>();
+			cargo.Deactive();
 			counter++;
 			// Fires only on the third arrival; later arrivals never equal 3.
 			if (counter == 3)

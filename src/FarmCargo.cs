@@ -34,24 +34,24 @@ public class FarmCargo : MonoBehaviour {
 
             for (int i = 0; i < 6; i++)
             {
-                GameObject cm = cargo[i];
+                GameObject barrel = cargo[i];
 
 
-                if (cm)
+                if (barrel)
                 {
 
                     // Barrels are released to physics: gravity on, no longer kinematic.
-                    cm.GetComponent<Rigidbody>().useGravity = true;
-                    cm.GetComponent<Rigidbody>().isKinematic = false;
+                    barrel.GetComponent<Rigidbody>().useGravity = true;
+                    barrel.GetComponent<Rigidbody>().isKinematic = false;
 
 
                     // Solid colliders let the released barrels land on the car and each other
                     // instead of passing through.
-                    if (cm.GetComponent<BoxCollider>())
-                         cm.GetComponent<BoxCollider>().isTrigger = false;
+                    if (barrel.GetComponent<BoxCollider>())
+                         barrel.GetComponent<BoxCollider>().isTrigger = false;
 
-                    if (cm.GetComponent<CapsuleCollider>())
-                        cm.GetComponent<CapsuleCollider>().isTrigger = false;
+                    if (barrel.GetComponent<CapsuleCollider>())
+                        barrel.GetComponent<CapsuleCollider>().isTrigger = false;
                       
                 }
             }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class GooglePlay : GooglePlaySettings {
-	public static	bool my_a;
+	public static	bool showAchievements;
 	public static int	withoutCrash;
 	
 	public static bool Authenticate_User = false;
@@ -39,8 +39,8 @@ public class GooglePlay : GooglePlaySettings {
 	}
 	
 	public static void InitGooglePlayAndShow(bool achiev = false, bool all = false){
-		my_a = achiev;
-		Debug.Log("InitGooglePlayAndShow "+my_a);
+		showAchievements = achiev;
+		Debug.Log("InitGooglePlayAndShow "+showAchievements);
 		// The callback marks the user signed in and opens a UI whatever success reports. achiev
 		// takes precedence over all.
 		Social.localUser.Authenticate((bool success) => {

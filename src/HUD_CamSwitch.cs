@@ -119,19 +119,19 @@ public class HUD_CamSwitch : MonoBehaviour
             }
             for ( var j = 0; j < touchCount; j++ )
             {
-                var touch2 = Input.GetTouch( j );
-                if ( ( touch2.phase == TouchPhase.Began ) && ( fingerId == -1 ) )
+                var touch = Input.GetTouch( j );
+                if ( ( touch.phase == TouchPhase.Began ) && ( fingerId == -1 ) )
                 {
                     // Touch y grows upward from the bottom while GUI rects grow downward from the
                     // top, hence Screen.height - y.
-                    if ( inRect( touch2.position.x, Screen.height - touch2.position.y, rectBack ) )
+                    if ( inRect( touch.position.x, Screen.height - touch.position.y, rectBack ) )
                     {
                         showBack();
-                        fingerId = touch2.fingerId;
+                        fingerId = touch.fingerId;
                     }
-                    if ( inRect( touch2.position.x, Screen.height - touch2.position.y, rect ) )
+                    if ( inRect( touch.position.x, Screen.height - touch.position.y, rect ) )
                     {
-                        fingerId = touch2.fingerId;
+                        fingerId = touch.fingerId;
                         changeCamera();
                     }
                 }

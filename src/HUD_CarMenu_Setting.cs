@@ -76,10 +76,10 @@ public class HUD_CarMenu_Setting : HUD_Label
 	{
 		horizontalMargin = Settings.scaleY(35f);
 		verticalMargin = Settings.scaleY(35f);
-		float num = Settings.scaleY(225f);
+		float cornerSize = Settings.scaleY(225f);
 		// Centres a 140-unit button in a 225-unit corner square: 112.5 - 70 = 42.5 units in from
 		// the top-left.
-		homeRect = new Rect(num / 2f - Settings.scaleY(140f) / 2f, num / 2f - Settings.scaleY(140f) / 2f, Settings.scaleY(140f), Settings.scaleY(140f));
+		homeRect = new Rect(cornerSize / 2f - Settings.scaleY(140f) / 2f, cornerSize / 2f - Settings.scaleY(140f) / 2f, Settings.scaleY(140f), Settings.scaleY(140f));
 		selectTextureRect =  new Rect(Screen.width / 2f - Settings.scaleY(390f) / 2f, (float)Screen.height - Settings.scaleY(228f) - Settings.scaleY(114f), Settings.scaleY(390f), Settings.scaleY(114f));
 		leftArrowRect =  new Rect(verticalMargin, Screen.height / 2f - Settings.scaleY(leftArrowTexture.height) / 2f, Settings.scaleY(leftArrowTexture.width), Settings.scaleY(leftArrowTexture.height));
 		rightArrowRect =  new Rect((float)Screen.width - Settings.scaleY(rightArrowTexture.width) - verticalMargin, leftArrowRect.y, Settings.scaleY(rightArrowTexture.width), Settings.scaleY(rightArrowTexture.height));

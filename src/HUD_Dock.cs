@@ -70,13 +70,13 @@ public class HUD_Dock : MonoBehaviour
             }
             for ( var j = 0; j < touchCount; j++ )
             {
-                var touch2 = Input.GetTouch( j );
+                var touch = Input.GetTouch( j );
                 // Touch y is flipped with Screen.height - y because touches count from the bottom
                 // and GUI rects from the top.
-                if ( ( ( touch2.phase == TouchPhase.Began ) && ( fingerId == -1 ) ) &&
-                     ( inRect( touch2.position.x, Screen.height - touch2.position.y, new Rect( rect.x, rect.y, rect.width, rect.height ) ) ) )
+                if ( ( ( touch.phase == TouchPhase.Began ) && ( fingerId == -1 ) ) &&
+                     ( inRect( touch.position.x, Screen.height - touch.position.y, new Rect( rect.x, rect.y, rect.width, rect.height ) ) ) )
                 {
-                    fingerId = touch2.fingerId;
+                    fingerId = touch.fingerId;
                     ShowPlayer();
                 }
             }

@@ -73,11 +73,11 @@ public class HUD_Dump : MonoBehaviour
             // flipped because touches count from the bottom.
             for ( var j = 0; j < touchCount; j++ )
             {
-                var touch2 = Input.GetTouch( j );
-                if ( ( ( touch2.phase == TouchPhase.Began ) && ( fingerId == -1 ) ) &&
-                     ( inRect( touch2.position.x, Screen.height - touch2.position.y, new Rect( rect.x, rect.y, rect.width, rect.height ) ) ) )
+                var touch = Input.GetTouch( j );
+                if ( ( ( touch.phase == TouchPhase.Began ) && ( fingerId == -1 ) ) &&
+                     ( inRect( touch.position.x, Screen.height - touch.position.y, new Rect( rect.x, rect.y, rect.width, rect.height ) ) ) )
                 {
-                    fingerId = touch2.fingerId;
+                    fingerId = touch.fingerId;
                     ShowPlayer();
                 }
             }

@@ -21,8 +21,8 @@ public class HUD_EndLevel : HUD_EndLevelSettings
 
         // Adds the Google Play Games component at runtime; Show and Hide switch its static visible
         // flag.
-        HUD_GooglePlayGames hUD_GooglePlayGames = gameObject.AddComponent( "HUD_GooglePlayGames" ) as HUD_GooglePlayGames;
-        hUD_GooglePlayGames.SetType( false );
+        HUD_GooglePlayGames googlePlayGames = gameObject.AddComponent( "HUD_GooglePlayGames" ) as HUD_GooglePlayGames;
+        googlePlayGames.SetType( false );
     }
 
     private void Update()
@@ -131,8 +131,8 @@ public class HUD_EndLevel : HUD_EndLevelSettings
         SoundClass.PlayNewRec();
         // iTween calls UpdateNewValue by name with values from 0 to 1 over 0.25 seconds, then
         // calls TweenMoveFinished.
-        var ht = iTween.Hash( new object[] { "from", 0, "to", 1, "time", 0.25f, "onupdate", "UpdateNewValue", "oncomplete", "TweenMoveFinished" } );
-        iTween.ValueTo( gameObject, ht );
+        var args = iTween.Hash( new object[] { "from", 0, "to", 1, "time", 0.25f, "onupdate", "UpdateNewValue", "oncomplete", "TweenMoveFinished" } );
+        iTween.ValueTo( gameObject, args );
     }
 
     public void UpdateNewValue( float newValue )

@@ -59,37 +59,36 @@ public class HUD_EndLevelSettings : HUD_Label
 
     protected void CalculateRects()
     {
-        // Horizontal positions are offsets from the panel center num, and sizes and offsets are
-        // reference units passed through Settings.scaleY.
+        // Horizontal positions are offsets from the panel center centerX, and sizes and offsets
+        // are reference units passed through Settings.scaleY.
         backRect = new Rect( Screen.width / 2f - Settings.scaleY( 480f ), 0f, Settings.scaleY( 960f ), Screen.height );
         captionRect = new Rect( Screen.width / 2f - Settings.scaleY( 353f ), Settings.scaleY( CAPTION_TOP_MARGIN ), Settings.scaleY( 706f ), Settings.scaleY( 170f ) );
         starsY = Settings.scaleY( STARS_TOP_MARGIN );
-        float num = backRect.x + ( backRect.width / 2f );
-        float num2 = Settings.scaleY( ITEMS_SIZE );
+        float centerX = backRect.x + ( backRect.width / 2f );
+        float itemSize = Settings.scaleY( ITEMS_SIZE );
         // At scale 1 the stars span center -342 to -154, -94 to 94, and 154 to 342, which leaves
         // STARS_SPACE gaps of 60.
-        star1Rect = new Rect( num - Settings.scaleY( 342f ), starsY, num2, num2 );
-        star2Rect = new Rect( num - Settings.scaleY( BUTTONS_SPACE ), starsY, num2, num2 );
-        star3Rect = new Rect( num + Settings.scaleY( 154f ), starsY, num2, num2 );
-        float num3 = Settings.scaleY( ITEMS_SIZE );
-        float num4 = Settings.scaleY( BUTTONS_TOP_MARGIN );
+        star1Rect = new Rect( centerX - Settings.scaleY( 342f ), starsY, itemSize, itemSize );
+        star2Rect = new Rect( centerX - Settings.scaleY( BUTTONS_SPACE ), starsY, itemSize, itemSize );
+        star3Rect = new Rect( centerX + Settings.scaleY( 154f ), starsY, itemSize, itemSize );
+        buttonsY = Settings.scaleY( BUTTONS_TOP_MARGIN );
         // At scale 1 the buttons span -376 to -188, -94 to 94, and 188 to 376, so the gaps equal
         // BUTTONS_SPACE; button3 reuses ITEMS_SIZE as its offset.
-        button1Rect = new Rect( num - Settings.scaleY( 376f ), num4, num3, num3 );
-        button2Rect = new Rect( num - Settings.scaleY( BUTTONS_SPACE ), num4, num3, num3 );
-        button3Rect = new Rect( num + Settings.scaleY( ITEMS_SIZE ), num4, num3, num3 );
+        button1Rect = new Rect( centerX - Settings.scaleY( 376f ), buttonsY, itemSize, itemSize );
+        button2Rect = new Rect( centerX - Settings.scaleY( BUTTONS_SPACE ), buttonsY, itemSize, itemSize );
+        button3Rect = new Rect( centerX + Settings.scaleY( ITEMS_SIZE ), buttonsY, itemSize, itemSize );
         // At scale 1 the time row starts at 214 + 188 + 30 + 65 = 497, truncated to whole pixels,
         // and the best row sits 85 lower, at 582.
-        float num5 = ( int )( star1Rect.y + star1Rect.height + Settings.scaleY( 30f ) + Settings.scaleY( 65f ) );
-        float num6 = num5 + Settings.scaleY( 65f ) + Settings.scaleY( CAPTION_TOP_MARGIN );
-        timeRect = new Rect( star1Rect.x, num5, Settings.scaleY( 220f ) * 1.1f, Settings.scaleY( 64f ) * 1.1f );
+        float timeY = ( int )( star1Rect.y + star1Rect.height + Settings.scaleY( 30f ) + Settings.scaleY( 65f ) );
+        float bestY = timeY + Settings.scaleY( 65f ) + Settings.scaleY( CAPTION_TOP_MARGIN );
+        timeRect = new Rect( star1Rect.x, timeY, Settings.scaleY( 220f ) * 1.1f, Settings.scaleY( 64f ) * 1.1f );
         // bestRect is 0.75 of the 220x64 label size and timeRect is 1.1 of it; bestRect is
         // right-aligned with timeRect, so at scale 1 it is 165 wide and ends at star1.x + 242.
-        bestRect = new Rect( star1Rect.x + timeRect.width - ( Settings.scaleY( 220f ) * 0.75f ), num6, Settings.scaleY( 220f ) * 0.75f, Settings.scaleY( 64f ) * 0.75f );
+        bestRect = new Rect( star1Rect.x + timeRect.width - ( Settings.scaleY( 220f ) * 0.75f ), bestY, Settings.scaleY( 220f ) * 0.75f, Settings.scaleY( 64f ) * 0.75f );
         // The badge comes to rest centered on the panel's right edge, level with the middle of the
         // star row, at the texture size scaled and divided by 1.5. It starts at the screen's right
         // edge at three times that size.
-        badgeAnimationEndRect = new Rect( backRect.x + backRect.width - ( Settings.scaleY( badgeBestTexture.width ) / 1.5f / 2f ), starsY + ( num2 / 2f ), Settings.scaleY( badgeBestTexture.width ) / 1.5f,
+        badgeAnimationEndRect = new Rect( backRect.x + backRect.width - ( Settings.scaleY( badgeBestTexture.width ) / 1.5f / 2f ), starsY + ( itemSize / 2f ), Settings.scaleY( badgeBestTexture.width ) / 1.5f,
                                           Settings.scaleY( badgeBestTexture.height ) / 1.5f );
         badgeAnimationStartRect = new Rect( Screen.width, badgeAnimationEndRect.y, badgeAnimationEndRect.width * 3f, badgeAnimationEndRect.height * 3f );
         // badgeRect stays at the start rect until the tween moves it.

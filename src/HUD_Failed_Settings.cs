@@ -30,8 +30,8 @@ public class HUD_Failed_Settings : HUD_Settings
     {
         backRect = new Rect( Screen.width / 2f - Settings.scaleY( 480f ), 0f, Settings.scaleY( 960f ), Screen.height );
         captionRect = new Rect( ( Screen.width / 2f ) - Settings.scaleY( 211.5f ), Settings.scaleY( CAPTION_TOP_MARGIN ), Settings.scaleY( 423f ), Settings.scaleY( 180f ) );
-        var num = backRect.x + ( backRect.width / 2f );
-        var num2 = Settings.scaleY( ITEMS_SIZE );
+        var buttonsX = backRect.x + ( backRect.width / 2f );
+        var size = Settings.scaleY( ITEMS_SIZE );
         var buttonY = 0.0f;
         // The button row's y depends on Advertisement.addType. With 1, the row sits below
         // mid-screen, offset by half of AD_HEIGHT plus 40 pixels. Otherwise it sits AD_HEIGHT plus
@@ -41,12 +41,12 @@ public class HUD_Failed_Settings : HUD_Settings
         {
             buttonY = ( Screen.height / 2f ) + (Advertisement.AD_HEIGHT / 2f) + 40f;
         } else {
-            buttonY = Screen.height - Advertisement.AD_HEIGHT - num2 - 40f;
+            buttonY = Screen.height - Advertisement.AD_HEIGHT - size - 40f;
         }
         // The two buttons straddle the panel center with a gap of 94 scaled units, 47 on each
         // side.
-        button1Rect = new Rect( num - num2 - Settings.scaleY( 47f ), buttonY, num2, num2 );
-        button2Rect = new Rect( num + Settings.scaleY( 47f ), buttonY, num2, num2 );
+        button1Rect = new Rect( buttonsX - size - Settings.scaleY( 47f ), buttonY, size, size );
+        button2Rect = new Rect( buttonsX + Settings.scaleY( 47f ), buttonY, size, size );
     }
 
     private void Update()

@@ -35,8 +35,8 @@ public class HUD_StartScreen : HUD_StartScreen_Settings
 		
 		
 		//Google Play Help
-		HUD_GooglePlayGames ghp=gameObject.AddComponent("HUD_GooglePlayGames") as HUD_GooglePlayGames;
-		ghp.SetType(true);
+		HUD_GooglePlayGames googlePlayGames=gameObject.AddComponent("HUD_GooglePlayGames") as HUD_GooglePlayGames;
+		googlePlayGames.SetType(true);
 		
 		
 		UserSettings.LoadGOOGLE_PLAY();

@@ -38,7 +38,7 @@ public class LevelClock : MonoBehaviour {
 		return (long) (time * 1000f);
 	}
 	
-	public static void AddExtraTime (int et) {
-		time += et;
+	public static void AddExtraTime (int extraTime) {
+		time += extraTime;
 	}
 }

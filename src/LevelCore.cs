@@ -364,8 +364,8 @@ public class LevelCore : LevelSettings {
 	
 	public static GameObject getChildGameObject(GameObject fromGameObject, string withName)
 	{
-		Component[] ts = fromGameObject.GetComponentsInChildren(typeof(Transform));
-		foreach (Transform t in ts) if (t.gameObject.name == withName) return t.gameObject;
+		Component[] transforms = fromGameObject.GetComponentsInChildren(typeof(Transform));
+		foreach (Transform t in transforms) if (t.gameObject.name == withName) return t.gameObject;
 		return null;
 	}
 

@@ -70,30 +70,30 @@ public class PromoIcon : MonoBehaviour
 	{
 		if (VISIBLE)
 		{
-			int num = (int)((float)Screen.height - 10f - Settings.scaleX(size));
+			int iconY = (int)((float)Screen.height - 10f - Settings.scaleX(size));
 			// Lower depth values draw over higher ones.
 			GUI.depth = dep;
 			// All tiles and tags add px, so the tween moves them as one row.
-			GUI.DrawTexture(new Rect(px + Settings.scaleX(size), num, Settings.scaleX(size), Settings.scaleX(size)), activeTexture);
+			GUI.DrawTexture(new Rect(px + Settings.scaleX(size), iconY, Settings.scaleX(size), Settings.scaleX(size)), activeTexture);
 			// Each tag is drawn after its tile so it overlaps the tile's top-left corner.
-			GUI.DrawTexture(new Rect(px + Settings.scaleX(size) - Settings.scaleX(156f), (float)num - Settings.scaleX(12f), Settings.scaleX(198f), Settings.scaleX(148f)), tagTexture);
-			GUI.DrawTexture(new Rect(px - 20f + (float)(Screen.width / 2) - Settings.scaleX(size) / 2f, num, Settings.scaleX(size), Settings.scaleX(size)), activeTexture2);
-			GUI.DrawTexture(new Rect(px - 20f + (float)(Screen.width / 2) - Settings.scaleX(size) / 2f - Settings.scaleX(156f), (float)num - Settings.scaleX(12f), Settings.scaleX(198f), Settings.scaleX(148f)), tagTexture);
-			GUI.DrawTexture(new Rect(px - 20f + (float)Screen.width - Settings.scaleX(size) - 20f - Settings.scaleX(size), num, Settings.scaleX(size), Settings.scaleX(size)), activeTexture3);
-			GUI.DrawTexture(new Rect(px - 20f + (float)Screen.width - Settings.scaleX(size) - 20f - Settings.scaleX(size) - Settings.scaleX(156f), (float)num - Settings.scaleX(12f), Settings.scaleX(198f), Settings.scaleX(148f)), tagTexture);
+			GUI.DrawTexture(new Rect(px + Settings.scaleX(size) - Settings.scaleX(156f), (float)iconY - Settings.scaleX(12f), Settings.scaleX(198f), Settings.scaleX(148f)), tagTexture);
+			GUI.DrawTexture(new Rect(px - 20f + (float)(Screen.width / 2) - Settings.scaleX(size) / 2f, iconY, Settings.scaleX(size), Settings.scaleX(size)), activeTexture2);
+			GUI.DrawTexture(new Rect(px - 20f + (float)(Screen.width / 2) - Settings.scaleX(size) / 2f - Settings.scaleX(156f), (float)iconY - Settings.scaleX(12f), Settings.scaleX(198f), Settings.scaleX(148f)), tagTexture);
+			GUI.DrawTexture(new Rect(px - 20f + (float)Screen.width - Settings.scaleX(size) - 20f - Settings.scaleX(size), iconY, Settings.scaleX(size), Settings.scaleX(size)), activeTexture3);
+			GUI.DrawTexture(new Rect(px - 20f + (float)Screen.width - Settings.scaleX(size) - 20f - Settings.scaleX(size) - Settings.scaleX(156f), (float)iconY - Settings.scaleX(12f), Settings.scaleX(198f), Settings.scaleX(148f)), tagTexture);
 			// Button rects repeat the tile rects exactly; change both together.
-			if (GUI.Button(new Rect(px + Settings.scaleX(size), num, Settings.scaleX(size), Settings.scaleX(size)),  string.Empty))
+			if (GUI.Button(new Rect(px + Settings.scaleX(size), iconY, Settings.scaleX(size), Settings.scaleX(size)),  string.Empty))
 			{
 				GA.API.Design.NewEvent("Promo: " + links[ACTIVE_ID]);
 				// Opens the store page for the package name at the same index in links.
 				Application.OpenURL("market://details?id=" + links[ACTIVE_ID]);
 			}
-			if (GUI.Button(new Rect(px - 20f + (float)(Screen.width / 2) - Settings.scaleX(size) / 2f, num, Settings.scaleX(size), Settings.scaleX(size)),  string.Empty))
+			if (GUI.Button(new Rect(px - 20f + (float)(Screen.width / 2) - Settings.scaleX(size) / 2f, iconY, Settings.scaleX(size), Settings.scaleX(size)),  string.Empty))
 			{
 				GA.API.Design.NewEvent("Promo: " + links[ACTIVE_ID_2]);
 				Application.OpenURL("market://details?id=" + links[ACTIVE_ID_2]);
 			}
-			if (GUI.Button(new Rect(px - 20f + (float)Screen.width - Settings.scaleX(size) - 20f - Settings.scaleX(size), num, Settings.scaleX(size), Settings.scaleX(size)),  string.Empty))
+			if (GUI.Button(new Rect(px - 20f + (float)Screen.width - Settings.scaleX(size) - 20f - Settings.scaleX(size), iconY, Settings.scaleX(size), Settings.scaleX(size)),  string.Empty))
 			{
 				GA.API.Design.NewEvent("Promo: " + links[ACTIVE_ID_3]);
 				Application.OpenURL("market://details?id=" + links[ACTIVE_ID_3]);
@@ -117,18 +117,18 @@ public class PromoIcon : MonoBehaviour
 
 	private void ShowDelay()
 	{
-		Hashtable hashtable = iTween.Hash();
-		hashtable.Clear();
-		hashtable.Add("from", px);
-		hashtable.Add("to", LEFT_MARGIN);
+		Hashtable args = iTween.Hash();
+		args.Clear();
+		args.Add("from", px);
+		args.Add("to", LEFT_MARGIN);
 		// Waits 0.5 s, then slides in over 0.5 s.
-		hashtable.Add("time", 0.5f);
-		hashtable.Add("delay", 0.5f);
-		hashtable.Add("onupdate", "PositionUpdate");
+		args.Add("time", 0.5f);
+		args.Add("delay", 0.5f);
+		args.Add("onupdate", "PositionUpdate");
 		// PositionUpdate is found by name on this object, so keep its name.
-		hashtable.Add("onupdatetarget", base.gameObject);
-		hashtable.Add("EaseType", "easeInOutCubic");
-		iTween.ValueTo(base.gameObject, hashtable);
+		args.Add("onupdatetarget", base.gameObject);
+		args.Add("EaseType", "easeInOutCubic");
+		iTween.ValueTo(base.gameObject, args);
 	}
 
 	private void PositionUpdate(float xPosition)

@@ -14,14 +14,14 @@ public class RagdollPartScript : MonoBehaviour
 		if ((Object)base.transform.root != (Object)collision.transform.root && collision.relativeVelocity.magnitude > 4f)
 		{
 			// Score is 100 per unit of rounded speed: 6.4 gives 600.
-			int num = 100 * Mathf.RoundToInt(collision.relativeVelocity.magnitude);
-			print(base.gameObject.name + " collided with " + collision.gameObject.name + ", giving score " + num);
-			mainScript.score += num;
-			GameObject gameObject = Object.Instantiate(mainScript.scoreTextTemplate) as GameObject;
-			gameObject.GetComponent<TextMesh>().text = num.ToString();
-			gameObject.transform.position = base.transform.position;
+			int score = 100 * Mathf.RoundToInt(collision.relativeVelocity.magnitude);
+			print(base.gameObject.name + " collided with " + collision.gameObject.name + ", giving score " + score);
+			mainScript.score += score;
+			GameObject scoreText = Object.Instantiate(mainScript.scoreTextTemplate) as GameObject;
+			scoreText.GetComponent<TextMesh>().text = score.ToString();
+			scoreText.transform.position = base.transform.position;
 			// Lifts the popup 1 unit above the hit point.
-			gameObject.transform.Translate(0f, 1f, 0f);
+			scoreText.transform.Translate(0f, 1f, 0f);
 		}
 	}
 

@@ -4,10 +4,10 @@ public class RagdollScript : MonoBehaviour
 {
 	private void SetKinematic(bool newValue)
 	{
-		Rigidbody[] componentsInChildren = GetComponentsInChildren<Rigidbody>();
-		foreach (Rigidbody rigidbody in componentsInChildren)
+		Rigidbody[] bodies = GetComponentsInChildren<Rigidbody>();
+		foreach (Rigidbody body in bodies)
 		{
-			rigidbody.isKinematic = newValue;
+			body.isKinematic = newValue;
 		}
 	}
 
