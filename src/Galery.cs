@@ -29,7 +29,7 @@ public class Galery : MonoBehaviour {
 
 	void OnGUI() {
 		if(GUI.Button(new Rect(0,0,100,100), "prev")) {
-			ShowPreview();
+			ShowPrevious();
 		}
 		if(GUI.Button(new Rect(Screen.width - 100,0,100,100), "next")) {
 			ShowNext();
@@ -68,7 +68,7 @@ public class Galery : MonoBehaviour {
 		iTween.MoveTo(carObj, args);
 	}
 
-	private void ShowPreview() {
+	private void ShowPrevious() {
 		if(carLock) return;
 		Lock();
 		carId--;
@@ -78,14 +78,14 @@ public class Galery : MonoBehaviour {
 			args.Add("y", carPosition.y);
 			args.Add("z", carPosition.z + 0.0f);
 			args.Add("time", 0.5f);
-			args.Add("oncomplete", "ShowPreviewStep2");
+			args.Add("oncomplete", "ShowPreviousStep2");
 			args.Add("oncompletetarget", gameObject);
 			args.Add("EaseType", "easeInQuad");
 
 		iTween.MoveTo(carObj, args);
 	}
 
-	private void ShowPreviewStep2() {
+	private void ShowPreviousStep2() {
 		carObj.transform.position = new Vector3(carPosition.x + 30.0f, carPosition.y, carPosition.z);
 		ChangeTexture();
 		Hashtable args = iTween.Hash();

@@ -139,7 +139,7 @@ public class HUD_CarMenu : HUD_CarMenu_Setting
             {
                 SoundClass.PlayClick();
 
-                ShowPreviewtPage();
+                ShowPreviousPage();
             }
         }
 

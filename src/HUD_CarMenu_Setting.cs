@@ -123,7 +123,7 @@ public class HUD_CarMenu_Setting : HUD_Label
 		}
 	}
 
-	protected void ShowPreviewtPage()
+	protected void ShowPreviousPage()
 	{
 		if (!isTweening)
 		{

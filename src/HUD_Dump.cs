@@ -78,13 +78,13 @@ public class HUD_Dump : MonoBehaviour
                      ( inRect( touch.position.x, Screen.height - touch.position.y, new Rect( rect.x, rect.y, rect.width, rect.height ) ) ) )
                 {
                     fingerId = touch.fingerId;
-                    ShowPlayer();
+                    OpenCloseTop();
                 }
             }
         }
         else if ( GUI.Button( rect, string.Empty ) )
         {
-            ShowPlayer();
+            OpenCloseTop();
         }
     }
 
@@ -94,7 +94,7 @@ public class HUD_Dump : MonoBehaviour
                  ( ( py < ( rec.y + rec.height ) ) && ( py > rec.y ) ) );
     }
 
-    private void ShowPlayer()
+    private void OpenCloseTop()
     {
         LevelCore.OpenCloseTop();
     }
