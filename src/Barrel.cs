@@ -14,7 +14,7 @@ public class Barrel : MonoBehaviour
 	{
 		// This name lets DumpSpot accept the barrel and keeps other barrels on the ignore list
 		// below.
-		base.gameObject.name = "Cargo";
+		gameObject.name = "Cargo";
 	}
 
 	private void Update()
@@ -27,14 +27,14 @@ public class Barrel : MonoBehaviour
 		// hit while active does.
 		if (isActive && collision.gameObject.name != "Car" && collision.gameObject.name != "barrel" && collision.gameObject.name != "Pine_trunks" && collision.gameObject.name != "Cargo" && collision.gameObject.name != "Barrel" && collision.gameObject.name != "Crate" && collision.gameObject.name != "Caravan" && collision.gameObject.name != "Hay-bale" && collision.gameObject.name != "Flat Stones" && collision.gameObject.name != "GhostTractor+Wagon" && collision.gameObject.name != "GhostTractor+Wagon+Pine" && collision.gameObject.name != "GhostTractor+Wagon+Barrel" && collision.gameObject.name != "GhostTractor+Wagon+Create" && collision.gameObject.name != "Conveyor Model" && collision.gameObject.name != "truck_top" && collision.gameObject.name != "GhostTractor+Wagon+Hay")
 		{
-			if ((bool)explodePrefab)
+			if (explodePrefab)
 			{
-				Object.Instantiate(explodePrefab, base.transform.position, base.transform.rotation);
+				Instantiate(explodePrefab, transform.position, transform.rotation);
 			}
 			// Removed right after the explosion spawns, so each barrel reports at most once.
 			LevelCore.ChangeHealt(10001f);
-			Object.Destroy(base.gameObject);
-			Object.Destroy(this);
+			Destroy(gameObject);
+			Destroy(this);
 		}
 	}
 
@@ -44,20 +44,20 @@ public class Barrel : MonoBehaviour
 
 	public void Pause()
 	{
-		savedVelocity = base.rigidbody.velocity;
-		savedAngularVelocity = base.rigidbody.angularVelocity;
+		savedVelocity = rigidbody.velocity;
+		savedAngularVelocity = rigidbody.angularVelocity;
 		// Kinematic freezes the body, so velocities are saved first to restore on Resume.
-		base.rigidbody.isKinematic = true;
+		rigidbody.isKinematic = true;
 	}
 
 	public void Resume()
 	{
 		// Resume always re-arms breaking, even on a barrel that was deactivated before the pause.
 		Active();
-		base.rigidbody.isKinematic = false;
+		rigidbody.isKinematic = false;
 		// VelocityChange applies the saved values as an instant change, ignoring mass.
-		base.rigidbody.AddForce(savedVelocity, ForceMode.VelocityChange);
-		base.rigidbody.AddTorque(savedAngularVelocity, ForceMode.VelocityChange);
+		rigidbody.AddForce(savedVelocity, ForceMode.VelocityChange);
+		rigidbody.AddTorque(savedAngularVelocity, ForceMode.VelocityChange);
 	}
 
 	public void Active()

@@ -25,12 +25,12 @@ public class BarrelCargo : MonoBehaviour
 		// Only the car breaks the stack.
 		if (collision.gameObject.name == "Car")
 		{
-			if ((bool)explodePrefab)
+			if (explodePrefab)
 			{
-				GameObject explosion = Object.Instantiate(explodePrefab, base.transform.position, base.transform.rotation) as GameObject;
+				GameObject explosion = Instantiate(explodePrefab, transform.position, transform.rotation) as GameObject;
 				// The explosion is parented beside the stack so it outlives the stack's
 				// destruction.
-				explosion.transform.parent = base.transform.parent;
+				explosion.transform.parent = transform.parent;
 			}
 			// Adding rigidbodies lets the four barrels fall loose under physics.
 			barrel1.AddComponent<Rigidbody>();
@@ -38,8 +38,8 @@ public class BarrelCargo : MonoBehaviour
 			barrel3.AddComponent<Rigidbody>();
 			barrel4.AddComponent<Rigidbody>();
 			LevelCore.ChangeHealt(10002f);
-			Object.Destroy(base.gameObject);
-			Object.Destroy(this);
+			Destroy(gameObject);
+			Destroy(this);
 		}
 	}
 }

@@ -42,29 +42,29 @@ public class CheckPointPlusWinter : MonoBehaviour
 		{
 			return;
 		}
-		distance = Vector3.Distance(base.transform.position, car.transform.position);
+		distance = Vector3.Distance(transform.position, car.transform.position);
 		// The car must stay within 3 units; leaving resets progress to zero.
 		if (distance < 3f)
 		{
 			delay += 1f;
-			if (delay > (float)delayTarget)
+			if (delay > delayTarget)
 			{
 				compass.SetNextWeyPoint();
-				if ((bool)barrel1)
+				if (barrel1)
 				{
 					barrel1.SetActive(true);
 					barrel2.SetActive(true);
 					barrel3.SetActive(true);
 					barrel4.SetActive(true);
 				}
-				Object.Destroy(base.gameObject);
-				Object.Destroy(this);
+				Destroy(gameObject);
+				Destroy(this);
 				HUD_CheckPointBar.Hide();
 			}
 			else
 			{
 				// Bar value runs from 0 toward 1 as delay nears delayTarget.
-				HUD_CheckPointBar.SetValue(delay / (float)delayTarget);
+				HUD_CheckPointBar.SetValue(delay / delayTarget);
 				HUD_CheckPointBar.Show();
 			}
 		}

@@ -85,10 +85,10 @@ public class HUD_CarMenu : HUD_CarMenu_Setting
 
         // Page 1 shows car2 and page 2 shows car3, matching the locks set in Start.
         if(activePage == 1 && allStars < 10)
-            DisplayCarStars("10", (int)(Screen.width / 2), (int)(Screen.height / 2), 1, true, true, false);
+            DisplayCarStars("10", Screen.width / 2, Screen.height / 2, 1, true, true, false);
 
         if (activePage == 2 && allStars < 20)
-            DisplayCarStars("20", (int)(Screen.width / 2), (int)(Screen.height / 2), 1, true, true, false);
+            DisplayCarStars("20", Screen.width / 2, Screen.height / 2, 1, true, true, false);
 
         GUI.DrawTexture(homeRect, homeTexture);
         if (GUI.Button(homeRect, ""))

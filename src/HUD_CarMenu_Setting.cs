@@ -80,20 +80,20 @@ public class HUD_CarMenu_Setting : HUD_Label
 		// Centres a 140-unit button in a 225-unit corner square: 112.5 - 70 = 42.5 units in from
 		// the top-left.
 		homeRect = new Rect(cornerSize / 2f - Settings.scaleY(140f) / 2f, cornerSize / 2f - Settings.scaleY(140f) / 2f, Settings.scaleY(140f), Settings.scaleY(140f));
-		selectTextureRect =  new Rect(Screen.width / 2f - Settings.scaleY(390f) / 2f, (float)Screen.height - Settings.scaleY(228f) - Settings.scaleY(114f), Settings.scaleY(390f), Settings.scaleY(114f));
+		selectTextureRect =  new Rect(Screen.width / 2f - Settings.scaleY(390f) / 2f, Screen.height - Settings.scaleY(228f) - Settings.scaleY(114f), Settings.scaleY(390f), Settings.scaleY(114f));
 		leftArrowRect =  new Rect(verticalMargin, Screen.height / 2f - Settings.scaleY(leftArrowTexture.height) / 2f, Settings.scaleY(leftArrowTexture.width), Settings.scaleY(leftArrowTexture.height));
-		rightArrowRect =  new Rect((float)Screen.width - Settings.scaleY(rightArrowTexture.width) - verticalMargin, leftArrowRect.y, Settings.scaleY(rightArrowTexture.width), Settings.scaleY(rightArrowTexture.height));
+		rightArrowRect =  new Rect(Screen.width - Settings.scaleY(rightArrowTexture.width) - verticalMargin, leftArrowRect.y, Settings.scaleY(rightArrowTexture.width), Settings.scaleY(rightArrowTexture.height));
 		// Hit areas are twice the arrow size and centred on the drawn arrow, giving a larger touch
 		// target.
-		leftArrowButtonRect =  new Rect(verticalMargin - Settings.scaleY(leftArrowTexture.width) / 2f, Screen.height / 2f - Settings.scaleY((float)leftArrowTexture.height * 2f) / 2f, Settings.scaleY((float)leftArrowTexture.width * 2f), Settings.scaleY((float)leftArrowTexture.height * 2f));
-		rightArrowButtonRect =  new Rect((float)Screen.width - Settings.scaleY(rightArrowTexture.width) - verticalMargin - Settings.scaleY(leftArrowTexture.width) / 2f, leftArrowButtonRect.y, Settings.scaleY((float)rightArrowTexture.width * 2f), Settings.scaleY((float)rightArrowTexture.height * 2f));
+		leftArrowButtonRect =  new Rect(verticalMargin - Settings.scaleY(leftArrowTexture.width) / 2f, Screen.height / 2f - Settings.scaleY(leftArrowTexture.height * 2f) / 2f, Settings.scaleY(leftArrowTexture.width * 2f), Settings.scaleY(leftArrowTexture.height * 2f));
+		rightArrowButtonRect =  new Rect(Screen.width - Settings.scaleY(rightArrowTexture.width) - verticalMargin - Settings.scaleY(leftArrowTexture.width) / 2f, leftArrowButtonRect.y, Settings.scaleY(rightArrowTexture.width * 2f), Settings.scaleY(rightArrowTexture.height * 2f));
 	}
 
 	protected void Init()
 	{
 		activePage = PlayerPrefs.GetInt("Car id", 0);
 		// Each page sits stepX further left; page 2 with stepX 9 puts the platform at x = -18.
-		positionX = (float)activePage * -stepX;
+		positionX = activePage * -stepX;
 		platformObject.transform.position = new Vector3(positionX, 0f, 0f);
 	}
 
@@ -119,7 +119,7 @@ public class HUD_CarMenu_Setting : HUD_Label
 			// iTween calls these callbacks by method name, so renaming either method breaks the
 			// slide.
 			Hashtable args = iTween.Hash("from", from, "to", to, "time", 0.5f, "onupdate", "updateNewValue", "oncomplete", "TweenMoveFinished");
-			iTween.ValueTo(base.gameObject, args);
+			iTween.ValueTo(gameObject, args);
 		}
 	}
 
@@ -133,7 +133,7 @@ public class HUD_CarMenu_Setting : HUD_Label
 			float from = positionX;
 			float to = positionX + stepX;
 			Hashtable args = iTween.Hash("from", from, "to", to, "time", 0.5f, "onupdate", "updateNewValue", "oncomplete", "TweenMoveFinished");
-			iTween.ValueTo(base.gameObject, args);
+			iTween.ValueTo(gameObject, args);
 		}
 	}
 

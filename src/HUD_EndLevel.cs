@@ -131,7 +131,7 @@ public class HUD_EndLevel : HUD_EndLevelSettings
         SoundClass.PlayNewRec();
         // iTween calls UpdateNewValue by name with values from 0 to 1 over 0.25 seconds, then
         // calls TweenMoveFinished.
-        var args = iTween.Hash( new object[] { "from", 0, "to", 1, "time", 0.25f, "onupdate", "UpdateNewValue", "oncomplete", "TweenMoveFinished" } );
+        var args = iTween.Hash( "from", 0, "to", 1, "time", 0.25f, "onupdate", "UpdateNewValue", "oncomplete", "TweenMoveFinished" );
         iTween.ValueTo( gameObject, args );
     }
 

@@ -43,9 +43,9 @@ public class PromoIcon : MonoBehaviour
 	private void Start()
 	{
 		INSTANCE = this;
-		RIGHT_MARGIN = (float)Screen.width - Settings.scaleX(size) - 20f;
+		RIGHT_MARGIN = Screen.width - Settings.scaleX(size) - 20f;
 		// Starts the row fully off the left edge; ShowDelay slides it to LEFT_MARGIN.
-		px = 0f - Settings.scaleX(size) - (float)Screen.width;
+		px = -Settings.scaleX(size) - Screen.width;
 		// Integer Random.Range excludes the upper bound, so ACTIVE_ID is 0 to 4. For example, 4
 		// gives neighbours 5 - 5 = 0 and 6 - 5 = 1.
 		ACTIVE_ID = Random.Range(0, promoCount);
@@ -70,17 +70,17 @@ public class PromoIcon : MonoBehaviour
 	{
 		if (VISIBLE)
 		{
-			int iconY = (int)((float)Screen.height - 10f - Settings.scaleX(size));
+			int iconY = (int)(Screen.height - 10f - Settings.scaleX(size));
 			// Lower depth values draw over higher ones.
 			GUI.depth = dep;
 			// All tiles and tags add px, so the tween moves them as one row.
 			GUI.DrawTexture(new Rect(px + Settings.scaleX(size), iconY, Settings.scaleX(size), Settings.scaleX(size)), activeTexture);
 			// Each tag is drawn after its tile so it overlaps the tile's top-left corner.
-			GUI.DrawTexture(new Rect(px + Settings.scaleX(size) - Settings.scaleX(156f), (float)iconY - Settings.scaleX(12f), Settings.scaleX(198f), Settings.scaleX(148f)), tagTexture);
-			GUI.DrawTexture(new Rect(px - 20f + (float)(Screen.width / 2) - Settings.scaleX(size) / 2f, iconY, Settings.scaleX(size), Settings.scaleX(size)), activeTexture2);
-			GUI.DrawTexture(new Rect(px - 20f + (float)(Screen.width / 2) - Settings.scaleX(size) / 2f - Settings.scaleX(156f), (float)iconY - Settings.scaleX(12f), Settings.scaleX(198f), Settings.scaleX(148f)), tagTexture);
-			GUI.DrawTexture(new Rect(px - 20f + (float)Screen.width - Settings.scaleX(size) - 20f - Settings.scaleX(size), iconY, Settings.scaleX(size), Settings.scaleX(size)), activeTexture3);
-			GUI.DrawTexture(new Rect(px - 20f + (float)Screen.width - Settings.scaleX(size) - 20f - Settings.scaleX(size) - Settings.scaleX(156f), (float)iconY - Settings.scaleX(12f), Settings.scaleX(198f), Settings.scaleX(148f)), tagTexture);
+			GUI.DrawTexture(new Rect(px + Settings.scaleX(size) - Settings.scaleX(156f), iconY - Settings.scaleX(12f), Settings.scaleX(198f), Settings.scaleX(148f)), tagTexture);
+			GUI.DrawTexture(new Rect(px - 20f + Screen.width / 2 - Settings.scaleX(size) / 2f, iconY, Settings.scaleX(size), Settings.scaleX(size)), activeTexture2);
+			GUI.DrawTexture(new Rect(px - 20f + Screen.width / 2 - Settings.scaleX(size) / 2f - Settings.scaleX(156f), iconY - Settings.scaleX(12f), Settings.scaleX(198f), Settings.scaleX(148f)), tagTexture);
+			GUI.DrawTexture(new Rect(px - 20f + Screen.width - Settings.scaleX(size) - 20f - Settings.scaleX(size), iconY, Settings.scaleX(size), Settings.scaleX(size)), activeTexture3);
+			GUI.DrawTexture(new Rect(px - 20f + Screen.width - Settings.scaleX(size) - 20f - Settings.scaleX(size) - Settings.scaleX(156f), iconY - Settings.scaleX(12f), Settings.scaleX(198f), Settings.scaleX(148f)), tagTexture);
 			// Button rects repeat the tile rects exactly; change both together.
 			if (GUI.Button(new Rect(px + Settings.scaleX(size), iconY, Settings.scaleX(size), Settings.scaleX(size)),  string.Empty))
 			{
@@ -88,12 +88,12 @@ public class PromoIcon : MonoBehaviour
 				// Opens the store page for the package name at the same index in links.
 				Application.OpenURL("market://details?id=" + links[ACTIVE_ID]);
 			}
-			if (GUI.Button(new Rect(px - 20f + (float)(Screen.width / 2) - Settings.scaleX(size) / 2f, iconY, Settings.scaleX(size), Settings.scaleX(size)),  string.Empty))
+			if (GUI.Button(new Rect(px - 20f + Screen.width / 2 - Settings.scaleX(size) / 2f, iconY, Settings.scaleX(size), Settings.scaleX(size)),  string.Empty))
 			{
 				GA.API.Design.NewEvent("Promo: " + links[ACTIVE_ID_2]);
 				Application.OpenURL("market://details?id=" + links[ACTIVE_ID_2]);
 			}
-			if (GUI.Button(new Rect(px - 20f + (float)Screen.width - Settings.scaleX(size) - 20f - Settings.scaleX(size), iconY, Settings.scaleX(size), Settings.scaleX(size)),  string.Empty))
+			if (GUI.Button(new Rect(px - 20f + Screen.width - Settings.scaleX(size) - 20f - Settings.scaleX(size), iconY, Settings.scaleX(size), Settings.scaleX(size)),  string.Empty))
 			{
 				GA.API.Design.NewEvent("Promo: " + links[ACTIVE_ID_3]);
 				Application.OpenURL("market://details?id=" + links[ACTIVE_ID_3]);
@@ -126,9 +126,9 @@ public class PromoIcon : MonoBehaviour
 		args.Add("delay", 0.5f);
 		args.Add("onupdate", "PositionUpdate");
 		// PositionUpdate is found by name on this object, so keep its name.
-		args.Add("onupdatetarget", base.gameObject);
+		args.Add("onupdatetarget", gameObject);
 		args.Add("EaseType", "easeInOutCubic");
-		iTween.ValueTo(base.gameObject, args);
+		iTween.ValueTo(gameObject, args);
 	}
 
 	private void PositionUpdate(float xPosition)

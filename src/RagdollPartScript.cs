@@ -11,15 +11,15 @@ public class RagdollPartScript : MonoBehaviour
 	private void OnCollisionEnter(Collision collision)
 	{
 		// Ignores hits between parts of the same ragdoll and impacts of 4 or slower.
-		if ((Object)base.transform.root != (Object)collision.transform.root && collision.relativeVelocity.magnitude > 4f)
+		if (transform.root != collision.transform.root && collision.relativeVelocity.magnitude > 4f)
 		{
 			// Score is 100 per unit of rounded speed: 6.4 gives 600.
 			int score = 100 * Mathf.RoundToInt(collision.relativeVelocity.magnitude);
-			print(base.gameObject.name + " collided with " + collision.gameObject.name + ", giving score " + score);
+			print(gameObject.name + " collided with " + collision.gameObject.name + ", giving score " + score);
 			mainScript.score += score;
-			GameObject scoreText = Object.Instantiate(mainScript.scoreTextTemplate) as GameObject;
+			GameObject scoreText = Instantiate(mainScript.scoreTextTemplate) as GameObject;
 			scoreText.GetComponent<TextMesh>().text = score.ToString();
-			scoreText.transform.position = base.transform.position;
+			scoreText.transform.position = transform.position;
 			// Lifts the popup 1 unit above the hit point.
 			scoreText.transform.Translate(0f, 1f, 0f);
 		}

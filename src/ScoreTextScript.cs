@@ -13,13 +13,13 @@ public class ScoreTextScript : MonoBehaviour
 
 	private void Update()
 	{
-		base.transform.Translate(0f, Time.deltaTime * 1f, 0f);
+		transform.Translate(0f, Time.deltaTime * 1f, 0f);
 		// Rises 1 unit per second while alpha falls linearly from 1 to 0 over fadeTime.
 		float alpha = 1f - (Time.time - startTime) / fadeTime;
 		GetComponent<TextMesh>().color = new Color(1f, 1f, 1f, alpha);
 		if (alpha <= 0f)
 		{
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

@@ -17,8 +17,8 @@ public class landmine : MonoBehaviour
 	/// </summary>
 	private void OnTriggerEnter(Collider other)
 	{
-		Object.Instantiate(explodeObj, base.transform.position, base.transform.rotation);
-		Object.Destroy(base.gameObject);
-		Object.Destroy(this);
+		Instantiate(explodeObj, transform.position, transform.rotation);
+		Destroy(gameObject);
+		Destroy(this);
 	}
 }
