@@ -180,7 +180,6 @@ public class Car : MonoBehaviour {
 
 		EngineRPM = ((FrontLeftWheel.rpm + FrontRightWheel.rpm) / 2) * GearRatio[CurrentGear];
 
-		float engineTorque = EngineTorque ;
 		float backForce = (EngineTorque * 2);
 		// Negative input brakes all four wheels. It never drives backward; direction comes only
 		// from the sign of GEAR_ID.
@@ -196,10 +195,10 @@ public class Car : MonoBehaviour {
 			BackRightWheel.brakeTorque = backForce;
 		} else {
 			// A negative GEAR_ID reverses the torque at 90%, e.g. 30 * 1 * -1 * 0.9 = -27.
-			FrontLeftWheel.motorTorque = engineTorque * Vertical * GEAR_ID;
-			FrontRightWheel.motorTorque = engineTorque * Vertical * GEAR_ID;
-			BackLeftWheel.motorTorque = engineTorque * Vertical * GEAR_ID;
-			BackRightWheel.motorTorque = engineTorque * Vertical * GEAR_ID;
+			FrontLeftWheel.motorTorque = EngineTorque * Vertical * GEAR_ID;
+			FrontRightWheel.motorTorque = EngineTorque * Vertical * GEAR_ID;
+			BackLeftWheel.motorTorque = EngineTorque * Vertical * GEAR_ID;
+			BackRightWheel.motorTorque = EngineTorque * Vertical * GEAR_ID;
 			if(GEAR_ID<0)
 			{
 				FrontLeftWheel.motorTorque *= 0.9f;

@@ -33,7 +33,7 @@ public class CheckPointPlusWinter : MonoBehaviour
 	/// </summary>
 	private void FixedUpdate()
 	{
-		tube.transform.Rotate(0f, 90f * Time.deltaTime, 0f);
+		tube.transform.Rotate(0f, speed * Time.deltaTime, 0f);
 		if (!car)
 		{
 			return;

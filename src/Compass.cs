@@ -73,9 +73,9 @@ public class Compass : MonoBehaviour {
 	/// </summary>
 	private void SetStartPosition ()
 	{
-		Transform pa = gameObject.transform.parent.gameObject.transform;
-		pa.position = activeWaypoint [0].gameObject.transform.position;
-		pa.LookAt (activeWaypoint [1], cam.transform.up);
+		Transform parent = transform.parent;
+		parent.position = activeWaypoint [0].gameObject.transform.position;
+		parent.LookAt (activeWaypoint [1], cam.transform.up);
 	}
 
 	private void HideCheckpoints ()
@@ -203,11 +203,10 @@ public class Compass : MonoBehaviour {
 		}
 
 		int endWeyPoint = activeWaypoint.Length - 1;
-		int randRange = endWeyPoint;
 		// The integer overload excludes the maximum, so the pick runs from 0 to Length - 2 and
 		// never lands on the finish.
-		int randWayPoint = Mathf.FloorToInt( Random.Range(0, randRange));
-		GameObject dust = Instantiate (dust_storm_prefab, activeWaypoint [randWayPoint].gameObject.transform.position, activeWaypoint [randWayPoint].gameObject.transform.rotation) as GameObject;
+		int randWayPoint = Mathf.FloorToInt( Random.Range(0, endWeyPoint));
+		Instantiate (dust_storm_prefab, activeWaypoint [randWayPoint].gameObject.transform.position, activeWaypoint [randWayPoint].gameObject.transform.rotation);
 	}
 
 	private void InitFree()

@@ -60,7 +60,7 @@ public class Conveyor : MonoBehaviour
 			cargo.transform.localPosition = new Vector3(i*2f,3.25f,0.0f);
 			cargo.transform.parent = null;
 			cargo.AddComponent<Cargo>();
-			cargoObjects[i] = (cargo);
+			cargoObjects[i] = cargo;
 
 		}
 	}
@@ -107,9 +107,7 @@ public class Conveyor : MonoBehaviour
 			return;
 		}
 		
-		float s = speed * Time.deltaTime;
-		Rigidbody r = collision.gameObject.rigidbody;
-		r.velocity = s * transform.forward;
+		collision.gameObject.rigidbody.velocity = speed * Time.deltaTime * transform.forward;
 		
 	}
 
@@ -117,10 +115,7 @@ public class Conveyor : MonoBehaviour
 	{
 		for (int i = 0; i < count; i++)
 		{
-			GameObject cargo  = cargoObjects[i];
-			float s = speed * Time.deltaTime;
-			Rigidbody r = cargo.rigidbody;
-			r.velocity = s * transform.forward;
+			cargoObjects[i].rigidbody.velocity = speed * Time.deltaTime * transform.forward;
 		}
 	}
 	

@@ -32,7 +32,6 @@ public class HUD_AxisTouch : MonoBehaviour {
 		rect.x = 0;	//FROM LEFT
 		rect.y = Screen.height - rect.y * LevelSettings.getScaleY();
 		
-		rect.x = rect.x;
 		rect.y -= rect.height;
 		
 		// The margins are added unscaled, in screen pixels. marginBottom stays 0.

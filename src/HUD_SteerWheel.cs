@@ -264,7 +264,6 @@ public class HUD_SteerWheel : MonoBehaviour {
 		// the height; at scale 2 the area becomes 1500 by 680 at y = Screen.height - 680.
 		rect.y = Screen.height - rect.y * LevelSettings.getScaleY();
 		
-		rect.x = rect.x;
 		rect.y -= rect.height;
 		
 		rect.x += marginRight;

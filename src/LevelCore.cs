@@ -415,7 +415,6 @@ public class LevelCore : LevelSettings {
 			player.transform.position = new Vector3(CHECKPOINT_POSITION.x, player.transform.position.y, CHECKPOINT_POSITION.z);
 			player.transform.localEulerAngles = CHECKPOINT_ROTATION;
 
-			GameObject activePlayer = getChildGameObject(gameObject,"PlayerCar");
 
 			camType1.FastShow();
 			camType2.FastShow();

@@ -17,6 +17,6 @@ public class Medicopter : MonoBehaviour
 	private void FixedUpdate()
 	{
 		// Turns the rotor 90 degrees per second about its own vertical axis.
-		rotor.transform.RotateAround(rotor.transform.position, Vector3.up, 90f * Time.deltaTime);
+		rotor.transform.RotateAround(rotor.transform.position, Vector3.up, speed * Time.deltaTime);
 	}
 }

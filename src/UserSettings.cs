@@ -78,7 +78,7 @@ public class UserSettings
 	private static void UnlockNextLevel(){
 		
 		// Play never unlocks anything past index 23, even though the arrays hold 36.
-		if(Settings.GetActiveLevel()+1>=24)
+		if(Settings.GetActiveLevel()+1>=GameSettings.LEVELS_COUNT)
 		{
 			return;
 		}
